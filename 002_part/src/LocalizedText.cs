@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+using System.Diagnostics;
+
+namespace obdavel.OficeAutomation
+{
+	public enum OutlookSaveType
+	{
+		TXT = 0,
+		RTF = 1,
+		Template = 2,
+		MSG = 3,
+		Doc = 4,
+		HTML = 5,
+		VCard = 6,
+		VCal = 7,
+		ICal = 8,
+		MSGUnicode = 9
+	}
+}
+
+/// <summary>
+///  A strongly-typed resource class, for looking up localized strings, etc.
+/// </summary>
+[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0"), global::System.Diagnostics.DebuggerNonUserCodeAttribute(), global::Microsoft.VisualBasic.CompilerServices.StandardModuleAttribute(), global::Microsoft.VisualBasic.HideModuleNameAttribute()]
+internal sealed class LocalizedText
+{
+    private static global::System.Resources.ResourceManager resourceManager;
+    private static global::System.Globalization.CultureInfo resourceCulture;
+}
