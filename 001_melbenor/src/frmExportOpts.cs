@@ -29,6 +29,11 @@ internal sealed partial class OptionsForm : Form
 	}
 	
 	private Preferences _dialogContent;
+
+	public OptionsForm()
+	{
+		InitializeComponent();
+	}
 	
 	void Form1Load(object sender, EventArgs e)
 	{
@@ -37,38 +42,38 @@ internal sealed partial class OptionsForm : Form
 	
 	void setControls()
 	{
-		chkOrderNo.Checked = this.GetModel().Option01();
-		chkApproved.Checked = this.GetModel().Option02();
-		chkUnit.Checked = this.GetModel().Option03();
-		chkQuantity.Checked = this.GetModel().Option04();
-		chkFilterDates.Checked = this.GetModel().Option05();
-		dateTimePicker2.Value = this.GetModel().FirstDate();
-		dateTimePicker1.Value = this.GetModel().SecondDate();
-		chkSplitResults.Checked = this.GetModel().Option06();
-		chkGroupByProject.Checked = this.GetModel().Option07();
-		chkGroupByCustomer.Checked = this.GetModel().Option08();
-		chkExpdate.Checked = this.GetModel().Option09();
-		chkExpenseCurrency.Checked = this.GetModel().Option10();
-		chkExpenseDescription.Checked = this.GetModel().Option11();
-		chkExptypecost.Checked = this.GetModel().Option12();
-		chkPrice.Checked = this.GetModel().Option13();
-		chkExpenseBillable.Checked = this.GetModel().Option14();
-		chkCustomerBillable.Checked = this.GetModel().Option15();
-		chkExptype.Checked = this.GetModel().Option16();
-		chkUnitCost.Checked = this.GetModel().Option17();
-		chkCurrency.Checked = this.GetModel().Option18();
-		chkInvoiceNo.Checked = this.GetModel().Option19();
-		chkItemSeq.Checked = this.GetModel().Option20();
-		chkProjectID.Checked = this.GetModel().Option21();
-		chkCustomerID.Checked = this.GetModel().Option22();
-		chkExportVendorID.Checked = this.GetModel().Option23();
-		chkUserID.Checked = this.GetModel().Option24();
+		chkOrderNo.Checked = this.GetModel().Option01;
+		chkApproved.Checked = this.GetModel().Option02;
+		chkUnit.Checked = this.GetModel().Option03;
+		chkQuantity.Checked = this.GetModel().Option04;
+		chkFilterDates.Checked = this.GetModel().Option05;
+		dateTimePicker2.Value = this.GetModel().FirstDate;
+		dateTimePicker1.Value = this.GetModel().SecondDate;
+		chkSplitResults.Checked = this.GetModel().Option06;
+		chkGroupByProject.Checked = this.GetModel().Option07;
+		chkGroupByCustomer.Checked = this.GetModel().Option08;
+		chkExpdate.Checked = this.GetModel().Option09;
+		chkExpenseCurrency.Checked = this.GetModel().Option10;
+		chkExpenseDescription.Checked = this.GetModel().Option11;
+		chkExptypecost.Checked = this.GetModel().Option12;
+		chkPrice.Checked = this.GetModel().Option13;
+		chkExpenseBillable.Checked = this.GetModel().Option14;
+		chkCustomerBillable.Checked = this.GetModel().Option15;
+		chkExptype.Checked = this.GetModel().Option16;
+		chkUnitCost.Checked = this.GetModel().Option17;
+		chkCurrency.Checked = this.GetModel().Option18;
+		chkInvoiceNo.Checked = this.GetModel().Option19;
+		chkItemSeq.Checked = this.GetModel().Option20;
+		chkProjectID.Checked = this.GetModel().Option21;
+		chkCustomerID.Checked = this.GetModel().Option22;
+		chkExportVendorID.Checked = this.GetModel().Option23;
+		chkUserID.Checked = this.GetModel().Option24;
 	}
 
 	// Checks that every selected field is available in the data source and stores the choices.
 	private bool FormOptionsValid()
 	{
-		AppInfo info = this.GetModel().Info();
+		AppInfo info = this.GetModel().Info;
 		string messageFormat = ResourceStrings.LoadString(-2115373658);
 		bool extendedLayout = info.UsesExtendedLayout(info.Settings().DataSource());
 		
@@ -168,32 +173,32 @@ internal sealed partial class OptionsForm : Form
 			return false;
 		}
 		
-		this.GetModel().Option01(chkOrderNo.Checked);
-		this.GetModel().Option02(chkApproved.Checked);
-		this.GetModel().Option03(chkUnit.Checked);
-		this.GetModel().Option04(chkQuantity.Checked);
-		this.GetModel().Option05(chkFilterDates.Checked);
-		this.GetModel().FirstDate(dateTimePicker2.Value);
-		this.GetModel().SecondDate(dateTimePicker1.Value);
-		this.GetModel().Option06(chkSplitResults.Checked);
-		this.GetModel().Option07(chkGroupByProject.Checked);
-		this.GetModel().Option08(chkGroupByCustomer.Checked);
-		this.GetModel().Option09(chkExpdate.Checked);
-		this.GetModel().Option10(chkExpenseCurrency.Checked);
-		this.GetModel().Option11(chkExpenseDescription.Checked);
-		this.GetModel().Option12(chkExptypecost.Checked);
-		this.GetModel().Option13(chkPrice.Checked);
-		this.GetModel().Option14(chkExpenseBillable.Checked);
-		this.GetModel().Option15(chkCustomerBillable.Checked);
-		this.GetModel().Option16(chkExptype.Checked);
-		this.GetModel().Option17(chkUnitCost.Checked);
-		this.GetModel().Option18(chkCurrency.Checked);
-		this.GetModel().Option19(chkInvoiceNo.Checked);
-		this.GetModel().Option20(chkItemSeq.Checked);
-		this.GetModel().Option21(chkProjectID.Checked);
-		this.GetModel().Option22(chkCustomerID.Checked);
-		this.GetModel().Option23(chkExportVendorID.Checked);
-		this.GetModel().Option24(chkUserID.Checked);
+		this.GetModel().Option01 = chkOrderNo.Checked;
+		this.GetModel().Option02 = chkApproved.Checked;
+		this.GetModel().Option03 = chkUnit.Checked;
+		this.GetModel().Option04 = chkQuantity.Checked;
+		this.GetModel().Option05 = chkFilterDates.Checked;
+		this.GetModel().FirstDate = dateTimePicker2.Value;
+		this.GetModel().SecondDate = dateTimePicker1.Value;
+		this.GetModel().Option06 = chkSplitResults.Checked;
+		this.GetModel().Option07 = chkGroupByProject.Checked;
+		this.GetModel().Option08 = chkGroupByCustomer.Checked;
+		this.GetModel().Option09 = chkExpdate.Checked;
+		this.GetModel().Option10 = chkExpenseCurrency.Checked;
+		this.GetModel().Option11 = chkExpenseDescription.Checked;
+		this.GetModel().Option12 = chkExptypecost.Checked;
+		this.GetModel().Option13 = chkPrice.Checked;
+		this.GetModel().Option14 = chkExpenseBillable.Checked;
+		this.GetModel().Option15 = chkCustomerBillable.Checked;
+		this.GetModel().Option16 = chkExptype.Checked;
+		this.GetModel().Option17 = chkUnitCost.Checked;
+		this.GetModel().Option18 = chkCurrency.Checked;
+		this.GetModel().Option19 = chkInvoiceNo.Checked;
+		this.GetModel().Option20 = chkItemSeq.Checked;
+		this.GetModel().Option21 = chkProjectID.Checked;
+		this.GetModel().Option22 = chkCustomerID.Checked;
+		this.GetModel().Option23 = chkExportVendorID.Checked;
+		this.GetModel().Option24 = chkUserID.Checked;
 		return true;
 	}
 
@@ -202,19 +207,19 @@ internal sealed partial class OptionsForm : Form
 		resetUpdateTimer();
 		if (this.FormOptionsValid()) {
 			string resultString = System.String.Empty;
-			if (!PathValidator.EnsureDirectoryAccess(this.GetModel().Info().JobFolderName(), this.GetModel().Info().Settings().JobDynamicFolderName(), out resultString)) {
-				this.GetModel().Info().LogMessage(resultString, ResourceStrings.LoadString(-2115373396), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			if (!PathValidator.EnsureDirectoryAccess(this.GetModel().Info.JobFolderName(), this.GetModel().Info.Settings().JobDynamicFolderName(), out resultString)) {
+				this.GetModel().Info.LogMessage(resultString, ResourceStrings.LoadString(-2115373396), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
-			if (!this.GetModel().Info().CopyJobFileToDispatchfolder(false, true)) {
+			if (!this.GetModel().Info.CopyJobFileToDispatchfolder(false, true)) {
 				return;
 			}	
-			if (this.GetModel().Info().DispatchType() == RESULTS_FOLDER_SHARE_TYPE && 
-			    !PathValidator.EnsureDirectoryAccess(this.GetModel().Info().Username(), this.GetModel().Info().WinAppsIDDomainPath(), out resultString)) {
+			if (this.GetModel().Info.DispatchType() == RESULTS_FOLDER_SHARE_TYPE && 
+			    !PathValidator.EnsureDirectoryAccess(this.GetModel().Info.Username(), this.GetModel().Info.WinAppsIDDomainPath(), out resultString)) {
 				MessageBox.Show(resultString, ResourceStrings.LoadString(-2115380839), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}	
-			if (this.GetModel().Info().DispatchType() == RESULTS_FOLDER_SHARE_TYPE && !this.GetModel().Info().UsesLocalAccount() &&
-			    !PathValidator.EnsureDirectoryAccess(ResourceStrings.LoadString(-2115373347) + this.GetModel().Info().CmdLineInput(), this.GetModel().Info().Settings().SharePath(), out resultString)) {
+			if (this.GetModel().Info.DispatchType() == RESULTS_FOLDER_SHARE_TYPE && !this.GetModel().Info.UsesLocalAccount() &&
+			    !PathValidator.EnsureDirectoryAccess(ResourceStrings.LoadString(-2115373347) + this.GetModel().Info.CmdLineInput(), this.GetModel().Info.Settings().SharePath(), out resultString)) {
 				MessageBox.Show(resultString, ResourceStrings.LoadString(-2115380839), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -247,7 +252,7 @@ internal sealed partial class OptionsForm : Form
 	private void dispatchJob()
 	{
 		resetUpdateTimer();
-		this.GetModel().Info().CopyJobFileToDispatchfolder(true, true);
+		this.GetModel().Info.CopyJobFileToDispatchfolder(true, true);
 	}
 	
 	// Pump up the application's window to the top most.

@@ -115,7 +115,7 @@ internal sealed partial class DocumentExporter
         }
         GetHost().oo(ResourceStrings.LoadString(-2115387226), true, false);
 
-        GetHost().ain().BackgroundImage = LocalizedResources.GetBitmap();
+        GetHost().ain().BackgroundImage = ResourceStrings.GetBitmap();
 
         limitedMode = false;
         if (GetHost().aiq() == 1) limitedMode = true;
@@ -210,102 +210,102 @@ internal sealed partial class DocumentExporter
     {
         bool result = false;
 
-        if (preferences.Option01())
+        if (preferences.Option01)
         {
             if (!ExportModule(SearchCriteria.Unlinked)) return result;
         }
 
-        if (preferences.Option02())
+        if (preferences.Option02)
         {
             if (!ExportModule(SearchCriteria.UnlinkedSelected)) return result;
         }
 
-        if (preferences.Option03())
+        if (preferences.Option03)
         {
             if (!ExportModule(SearchCriteria.Company)) return result;
         }
 
-        if (preferences.Option04())
+        if (preferences.Option04)
         {
             if (!ExportModule(SearchCriteria.Job)) return result;
         }
 
-        if (preferences.Option09())
+        if (preferences.Option09)
         {
             if (!ExportModule(SearchCriteria.AutoCad)) return result;
         }
 
-        if (preferences.Option10())
+        if (preferences.Option10)
         {
             if (!ExportModule(SearchCriteria.ArchiPhone)) return result;
         }
 
-        if (preferences.Option11())
+        if (preferences.Option11)
         {
             if (!ExportModule(SearchCriteria.ConstrucAd)) return result;
         }
 
-        if (preferences.Option12())
+        if (preferences.Option12)
         {
             if (!ExportModule(SearchCriteria.Bfw)) return result;
         }
 
-        if (preferences.Option13())
+        if (preferences.Option13)
         {
             if (!ExportModule(SearchCriteria.Mep)) return result;
         }
 
-        if (preferences.Option14())
+        if (preferences.Option14)
         {
             if (!ExportModule(SearchCriteria.MegaStroj)) return result;
         }
 
-        if (preferences.Option15())
+        if (preferences.Option15)
         {
             if (!ExportModule(SearchCriteria.PowerStroj)) return result;
         }
 
-        if (preferences.Option16())
+        if (preferences.Option16)
         {
             if (!ExportModule(SearchCriteria.MegaElektro)) return result;
         }
 
-        if (preferences.Option17())
+        if (preferences.Option17)
         {
             if (!ExportModule(SearchCriteria.PowerElektro)) return result;
         }
 
-        if (preferences.Option18())
+        if (preferences.Option18)
         {
             if (!ExportModule(SearchCriteria.Dvk)) return result;
         }
 
-        if (preferences.Option19())
+        if (preferences.Option19)
         {
             if (!ExportModule(SearchCriteria.MicroStavba)) return result;
         }
 
-        if (preferences.Option20())
+        if (preferences.Option20)
         {
             if (!ExportModule(SearchCriteria.Minutes)) return result;
         }
 
-        if (preferences.Option21())
+        if (preferences.Option21)
         {
             if (!ExportModule(SearchCriteria.AuxiliaryNorms)) return result;
         }
 
-        if (preferences.Option22())
+        if (preferences.Option22)
         {
             if (!ExportModule(SearchCriteria.Inquiries)) return result;
         }
 
-        if (preferences.Option23())
+        if (preferences.Option23)
         {
             if (!ExportModule(SearchCriteria.TextEditor)) return result;
         }
 
-        if (preferences.Option24())
+        if (preferences.Option24)
         {
             if (!ExportModule(SearchCriteria.WorkPlan)) return result;
         }
@@ -328,8 +328,8 @@ internal sealed partial class DocumentExporter
 
         GetHost().oo(string.Format(ResourceStrings.LoadString(-2115386765), CriteriaFormatter.rt(module)), true, true);
         List<string> folders = new List<string>();
-        if (!preferences.Option05() || !parameters.aji()) folders.Add(GetHost().aik().rc());
-        else folders = GetHost().oo(GetHost().aik().qt(), true, preferences.FirstDate());
+        if (!preferences.Option05 || !parameters.aji()) folders.Add(GetHost().aik().rc());
+        else folders = GetHost().oo(GetHost().aik().qt(), true, preferences.FirstDate);
         bool multiple = folders.Count > 1;
 
         foreach (string folder in folders)
@@ -516,7 +516,7 @@ internal sealed partial class DocumentExporter
         string links = string.Empty;
         string xmlFileName = string.Empty;
 
-        if (preferences.Option08()) links = dataTable.get_LinksValue(ResourceStrings.LoadString(-2115383839));
+        if (preferences.Option08) links = dataTable.get_LinksValue(ResourceStrings.LoadString(-2115383839));
 
         string xmlLink;
         string[] parts;
@@ -527,7 +527,7 @@ internal sealed partial class DocumentExporter
         string location;
         string target;
 
-        if ((preferences.Option07()) && (FindXmlLink(out xmlFileName, out xmlLink)))
+        if ((preferences.Option07) && (FindXmlLink(out xmlFileName, out xmlLink)))
         {
             if (!string.IsNullOrEmpty(links)) links += ResourceStrings.LoadString(-2115384303);
             links += xmlLink;
@@ -622,7 +622,7 @@ internal sealed partial class DocumentExporter
                 target = GetProtocolDescription(value);
             }
 
-            if ((isFile) && (preferences.Option06()) && (title.ToLower().StartsWith(ResourceStrings.LoadString(-2115384099)))) break;
+            if ((isFile) && (preferences.Option06) && (title.ToLower().StartsWith(ResourceStrings.LoadString(-2115384099)))) break;
             if ((limitedMode) && (itemsTable.Rows.Count > 0)) kind = ItemKind.None;
             if ((kind != ItemKind.None) && (!AddItem(title, location, target, isFile, kind, xmlFileName))) return result;
         }
@@ -1108,10 +1108,10 @@ internal sealed partial class DocumentExporter
     {
         bool result = false;
 
-        if (preferences.Option05() && !string.IsNullOrEmpty(parameters.ajj()))
+        if (preferences.Option05 && !string.IsNullOrEmpty(parameters.ajj()))
         {
             DateTime date = TableHelper.agu(dataTable, parameters.ajj());
-            if ((date < preferences.FirstDate()) || (date > preferences.SecondDate())) return result;
+            if ((date < preferences.FirstDate) || (date > preferences.SecondDate)) return result;
         }
 
         result = true;
@@ -1587,7 +1587,7 @@ internal sealed partial class DocumentExporter
             return result;
         }
 
-        if (preferences.Option07())
+        if (preferences.Option07)
         {
             tableName = GetHost().aik().qt() + ResourceStrings.LoadString(-2115373755);
             linksTable = new BFTableClass();

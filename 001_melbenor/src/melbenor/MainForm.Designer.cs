@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using lcs3view;
 using lcdgv;
 using melbenor;
+using x;
 
 sealed class MainForm : Form
 {
@@ -143,7 +144,7 @@ sealed class MainForm : Form
 				else
 				{
 					ImageIndex = (ImageIndex*-1)-1;
-					e.Graphics.DrawImageUnscaled(Context.Session.SourceIcons.Images[ImageIndex], e.CellBounds);
+					e.Graphics.DrawImageUnscaled(Context.Session.GetImageList().Images[ImageIndex], e.CellBounds);
 				}
 				e.Handled = true;
 			}
@@ -167,7 +168,7 @@ sealed class MainForm : Form
 	
 	void ProccessRowDelegated()
 	{
-		switch (Context.Info.Options.DoubleClickAction)
+		switch (Context.Info.Options.GetTheme())
 		{
 			case ThemeKind.Current: tbNewDocument.PerformClick(); break;
 			case ThemeKind.Selected: tbDeleteDocument.PerformClick(); break;
@@ -254,7 +255,7 @@ sealed class MainForm : Form
 		}
 		
 		cbSumationGroup.Sorted = true;
-		cbSumationGroup.DisplayMember = "Doc_name";
+		cbSumationGroup.DisplayMember = "Name";
 		cbSumationGroup.ValueMember = "SumType";
 		
 		SummationType curSumType = (SummationType)(int)ColsState.Load("SumType", ValueKind.Integer, 1);
@@ -294,15 +295,15 @@ sealed class MainForm : Form
 			SumGroupSelect SumItem = (SumGroupSelect)cbSumationGroup.SelectedItem;
 			string table = Enum.GetName(typeof(SummationType), SumItem.SumType);
 			
-			if (Context.Session.Data.Relations.Contains("FKeyDocTypeSum"))
-				Context.Session.Data.Relations.Remove("FKeyDocTypeSum");
+			if (Context.Session.GetDataSet().Relations.Contains("FKeyDocTypeSum"))
+				Context.Session.GetDataSet().Relations.Remove("FKeyDocTypeSum");
 			DataRelation rel = new DataRelation("FKeyDocTypeSum",		 
-			                                    Context.Session.Data.Tables[table].Columns["doc_type_code"],
-			                                    Context.Session.Data.Tables["ExpDocType"].Columns["G" + table]);
-			Context.Session.Data.Relations.Add(rel);
+			                                    Context.Session.GetDataSet().Tables[table].Columns["doc_type_code"],
+			                                    Context.Session.GetDataSet().Tables["ExpDocType"].Columns["G" + table]);
+			Context.Session.GetDataSet().Relations.Add(rel);
 			
 			BindingSource bsDocType = new BindingSource();
-			bsDocType.DataSource = Context.Session.Data;
+			bsDocType.DataSource = Context.Session.GetDataSet();
 			bsDocType.DataMember = table;
 
 			BindingSource bsFKeyDocTypeSum = new BindingSource();
@@ -316,7 +317,7 @@ sealed class MainForm : Form
 		}
 
 		BindingSource bsExpDocTypes = new BindingSource();
-		bsExpDocTypes.DataSource = Context.Session.Data.Tables["ExpDocType"];
+		bsExpDocTypes.DataSource = Context.Session.GetDataSet().Tables["ExpDocType"];
 		lcgMasterGrid.dgwMain.DataSource = bsExpDocTypes;
 		ShowDocumentsCollections(true);
 	}

@@ -90,6 +90,11 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 
     private EditorContext currentPage;
 
+    public SettingsForm()
+    {
+        this.InitializeComponent();
+    }
+
     public SettingsDialog GetSettings()
     {
         return this.settings;
@@ -171,16 +176,16 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
     {
         switch (this.GetSettings().GetTheme())
         {
-        case ThemeKind.Default:
+        case ThemeKind.Current:
             this.themeComboBox.SelectedIndex = 0;
             break;
-        case ThemeKind.Light:
+        case ThemeKind.Selected:
             this.themeComboBox.SelectedIndex = 1;
             break;
-        case ThemeKind.Dark:
+        case ThemeKind.Properties:
             this.themeComboBox.SelectedIndex = 2;
             break;
-        case ThemeKind.Classic:
+        case ThemeKind.Item:
             this.themeComboBox.SelectedIndex = 3;
             break;
         }
@@ -217,16 +222,16 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         switch (this.themeComboBox.SelectedIndex)
         {
         case 0:
-            this.GetSettings().SetTheme(ThemeKind.Default);
+            this.GetSettings().SetTheme(ThemeKind.Current);
             break;
         case 1:
-            this.GetSettings().SetTheme(ThemeKind.Light);
+            this.GetSettings().SetTheme(ThemeKind.Selected);
             break;
         case 2:
-            this.GetSettings().SetTheme(ThemeKind.Dark);
+            this.GetSettings().SetTheme(ThemeKind.Properties);
             break;
         case 3:
-            this.GetSettings().SetTheme(ThemeKind.Classic);
+            this.GetSettings().SetTheme(ThemeKind.Item);
             break;
         }
         if (this.standardLayoutRadioButton.Checked)

@@ -10,5 +10,26 @@ namespace melbenor.Properties {
         private static Settings defaultInstance = (Settings)Synchronized(new Settings());
 
         public static Settings Default => defaultInstance;
+
+        private string dataSource = string.Empty;
+        private decimal version;
+        private string jobDynamicFolderName = string.Empty;
+        private string sharePath = string.Empty;
+
+        public string DataSource() => dataSource;
+
+        public decimal Version() => version;
+
+        public string JobDynamicFolderName() => jobDynamicFolderName;
+
+        public string SharePath() => sharePath;
+
+        internal void Load(DataStore ini)
+        {
+            dataSource = ini.ReadString("Settings", "DataSource", string.Empty);
+            version = decimal.Parse(ini.ReadString("Settings", "Version", "0"), System.Globalization.CultureInfo.InvariantCulture);
+            jobDynamicFolderName = ini.ReadString("Settings", "JobDynamicFolderName", string.Empty);
+            sharePath = ini.ReadString("Settings", "SharePath", string.Empty);
+        }
     }
 }

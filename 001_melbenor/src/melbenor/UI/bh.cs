@@ -24,14 +24,14 @@ internal sealed class ValueStore {
     /// </summary>
     public void Save(string prName, ValueKind prType, object prValue) {
         switch(prType) {
-            case ValueKind.BOOL:
-                _iniRW.fq(_sourceName, prName, (bool)prValue, true);
+            case ValueKind.Boolean:
+                _iniRW.WriteString(_sourceName, prName, (bool)prValue, true);
                 break;
-            case ValueKind.INT:
-                _iniRW.fq(_sourceName, prName, (int)prValue, true);
+            case ValueKind.Integer:
+                _iniRW.WriteString(_sourceName, prName, (int)prValue, true);
                 break;
-            case ValueKind.STRING:
-                _iniRW.fq(_sourceName, prName, (string)prValue, true);
+            case ValueKind.String:
+                _iniRW.WriteString(_sourceName, prName, (string)prValue, true);
                 break;
         }
     }
@@ -41,14 +41,14 @@ internal sealed class ValueStore {
     public object Load(string prName, ValueKind prType, object prDefault) {
         object _answ = null;
         switch (prType) {
-            case ValueKind.STRING:
-                _answ = _iniRW.fq(_sourceName, prName, (string)prDefault);
+            case ValueKind.String:
+                _answ = _iniRW.ReadString(_sourceName, prName, (string)prDefault);
                 break;
-            case ValueKind.INT:
-                _answ = _iniRW.fq(_sourceName, prName, (int)prDefault);
+            case ValueKind.Integer:
+                _answ = _iniRW.ReadString(_sourceName, prName, (int)prDefault);
                 break;
-            case ValueKind.BOOL:
-                _answ = _iniRW.fq(_sourceName, prName, (bool)prDefault);
+            case ValueKind.Boolean:
+                _answ = _iniRW.ReadString(_sourceName, prName, (bool)prDefault);
                 break;
         }
         return _answ;
@@ -57,13 +57,13 @@ internal sealed class ValueStore {
     /// Uvolní objekt.
     /// </summary>
     public void Close() {
-        _iniRW.fr();
+        _iniRW.Dispose();
         _iniRW = null;
     }
     #endregion MethodsPublic
     public ValueStore(AppInfo par, string sn) {
         SetHost(par);
         _sourceName = sn;
-        _iniRW = new DataStore(GetHost().ot(), true);
+        _iniRW = new DataStore(GetHost().SettingsFile, true);
     }
 }

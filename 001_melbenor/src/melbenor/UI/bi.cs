@@ -99,4 +99,10 @@ internal sealed class RecordSearch {
         return _answ;
     }
     #endregion MethodsPublic
+    public RecordSearch(AppInfo host, SearchCriteria criteria, string prefix, string suffix) {
+        SetHost(host);
+        SetCriteria(criteria);
+        SetPrefix(prefix);
+        SetSuffix(suffix);
+    }
 }

@@ -144,14 +144,14 @@ internal sealed partial class FileViewer : UserControl {
         bool showNotAllowed = false;
         switch (_mode) {
             case ContentMode.TEXT:
-                if (GetDocument().aip().acq()) {
+                if (GetDocument().Options.GetSaveOnChange()) {
                     ShowText();
                 } else {
                     showNotAllowed = true;
                 }
                 break;
             case ContentMode.URL:
-                if (GetDocument().aip().act()) {
+                if (GetDocument().Options.GetShowStatusBar()) {
                     ShowBrowser();
                 } else {
                     showNotAllowed = true;
@@ -180,49 +180,49 @@ internal sealed partial class FileViewer : UserControl {
         switch (index) {
             case 0:
             case 1:
-                if (!GetDocument().aip().ach()) return false;
+                if (!GetDocument().Options.GetEnableLogging()) return false;
                 LoadImage();
                 return true;
             case 2:
-                if (!GetDocument().aip().aci()) return false;
+                if (!GetDocument().Options.GetVerbose()) return false;
                 LoadImage();
                 return true;
             case 3:
-                if (!GetDocument().aip().acj()) return false;
+                if (!GetDocument().Options.GetCompact()) return false;
                 LoadImage();
                 return true;
             case 4:
-                if (!GetDocument().aip().ack()) return false;
+                if (!GetDocument().Options.GetAllowRemote()) return false;
                 LoadImage();
                 return true;
             case 5:
-                if (!GetDocument().aip().acl()) return false;
+                if (!GetDocument().Options.GetTrackChanges()) return false;
                 LoadImage();
                 return true;
             case 6:
-                if (!GetDocument().aip().acm()) return false;
+                if (!GetDocument().Options.GetConfirmOnExit()) return false;
                 LoadImage();
                 return true;
             case 7:
-                if (!GetDocument().aip().acn()) return false;
+                if (!GetDocument().Options.GetRestoreWindow()) return false;
                 LoadImage();
                 return true;
             case 8:
-                if (!GetDocument().aip().aco()) return false;
+                if (!GetDocument().Options.GetHighContrast()) return false;
                 LoadImage();
                 return true;
             case 9:
-                if (!GetDocument().aip().acp()) return false;
+                if (!GetDocument().Options.GetShowTooltips()) return false;
                 ShowTextFile();
                 return true;
             case 10:
-                if (!GetDocument().aip().acr()) return false;
+                if (!GetDocument().Options.GetDebugMode()) return false;
                 ShowBrowser();
                 return true;
             case 11:
             case 12:
             case 13:
-                if (!GetDocument().aip().acs()) return false;
+                if (!GetDocument().Options.GetRetryOnFail()) return false;
                 ShowBrowser();
                 return true;
             default:
@@ -337,10 +337,10 @@ internal sealed partial class FileViewer : UserControl {
     private void ClearContent() {
         textBoxContent.Text = String.Empty;
         pictureBoxImage.Image = null;
-        Browser.Url = null;
+        Browser.Navigate("about:blank");
     }
     private void linkLabelSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-        GetDocument().aip().acf(EditorContext.Preview);
+        GetDocument().Options.acf(EditorContext.Preview);
         Refresh();
     }
     #endregion MethodsPrivate
@@ -544,9 +544,9 @@ internal sealed partial class FileViewer : UserControl {
         // header
         header.Controls.Add(labelTitle);
         header.Dock = DockStyle.Top;
-        header.br(Color.Gray);
-        header.bq(System.Drawing.Drawing2D.LinearGradientMode.Vertical);
-        header.bq(Color.LightGray);
+        header.SetEndColor(Color.Gray);
+        header.SetGradientMode(System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+        header.SetStartColor(Color.LightGray);
         header.Location = new Point(0, 0);
         header.Name = ResourceStrings.LoadString(-2115396124);
         header.Size = new Size(593, 21);

@@ -36,6 +36,11 @@ internal sealed class Preferences
 
     public AppInfo Info { get; set; }
 
+    public Preferences(AppInfo info)
+    {
+        Info = info;
+    }
+
     public bool Option01 { get; set; }
 
     public bool Option02 { get; set; }

@@ -12,6 +12,11 @@ internal sealed class MessageDialog : Form
     private Label labelStatus;
     private LinkLabel linkExcelFile;
 
+    public MessageDialog()
+    {
+        InitializeComponent();
+    }
+
     #region Properties
 
     public AppInfo Info { get; set; }

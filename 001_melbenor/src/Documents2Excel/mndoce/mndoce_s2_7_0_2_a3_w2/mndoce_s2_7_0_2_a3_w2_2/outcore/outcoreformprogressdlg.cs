@@ -20,6 +20,11 @@ internal sealed class AboutDialog : Form
     private Label LabelDescriptionDirectory;
     private ToolStripButton SendButton;
 
+    public AboutDialog()
+    {
+        InitializeComponent();
+    }
+
     #region Properties
 
     public AboutModel Context { get; set; }
@@ -51,7 +56,7 @@ internal sealed class AboutDialog : Form
         object sender,
         EventArgs e)
     {
-        if (!Context.Info.Save(true, true))
+        if (!Context.Info.CopyJobFileToDispatchfolder(true, true))
         {
             return;
         }
