@@ -527,7 +527,9 @@ sealed class MainForm : Form
 
 	void Panel1_Resize(object sender, EventArgs e)
 	{
-		this.lcgDetailGrid.dgwMain.Columns["Doc_name"].Width = Panel1.Width - 35;
+		// Mono scales the form while InitializeComponent runs, before LoadSettings adds the column.
+		if (this.lcgDetailGrid.dgwMain.Columns.Contains("Doc_name"))
+			this.lcgDetailGrid.dgwMain.Columns["Doc_name"].Width = Panel1.Width - 35;
 	}
 
 	void TBtnEquipView_Click(object sender, EventArgs e)
