@@ -229,7 +229,7 @@ internal sealed class AppInfo
     {
         try
         {
-            Process.Start(folder ? Directory : SettingsFile);
+            RecordActions.Shell(folder ? Directory : SettingsFile);
         }
         catch (Exception ex)
         {

@@ -467,7 +467,8 @@ sealed class MainForm : Form
 		{
 			wDocProps.Browser.Dispose();
 			System.Windows.Forms.Application.DoEvents();
-			CoFreeUnusedLibraries();
+			// ole32.dll exists only on Windows.
+			try { CoFreeUnusedLibraries(); } catch (DllNotFoundException) { }
 		}
 	}
 

@@ -27,12 +27,21 @@ internal sealed class RecordActions
         }
         try
         {
-            System.Diagnostics.Process.Start(target);
+            Shell(target);
         }
         catch (Exception ex)
         {
             _host.ShowError(target + ": " + ex.Message);
         }
+    }
+
+    /// <summary>
+    /// Spustí program přiřazený cíli: ve Windows přes shell, jinde přes xdg-open.
+    /// </summary>
+    public static void Shell(string target)
+    {
+        if (Environment.OSVersion.Platform == PlatformID.Unix) System.Diagnostics.Process.Start("xdg-open", "\"" + target + "\"");
+        else System.Diagnostics.Process.Start(target);
     }
 
     public void Open(DataRow[] rows)
