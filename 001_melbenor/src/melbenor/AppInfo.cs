@@ -116,7 +116,11 @@ internal sealed class AppInfo
 
     public bool UsesLocalAccount() { return _ini.ReadString(DispatchSection, "LocalAccount", true); }
 
-    public string CmdLineInput() { return string.Join(" ", Environment.GetCommandLineArgs(), 1, Environment.GetCommandLineArgs().Length - 1); }
+    public string CmdLineInput()
+    {
+        string[] args = Environment.GetCommandLineArgs();
+        return string.Join(" ", args, 1, args.Length - 1);
+    }
 
     /// <summary>
     /// Zkopíruje soubor úlohy (ini) do složky pro odeslání; bez typu odeslání jen na výslovný pokyn.

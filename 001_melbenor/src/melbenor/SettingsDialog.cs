@@ -52,7 +52,9 @@ internal sealed class SettingsDialog
             _title = ini.ReadString(Section, "CacheFolder", string.Empty);
             for (int i = 0; i < FlagNames.Length; i++)
             {
-                _flags[FlagNames[i]] = ini.ReadString(Section, FlagNames[i], i < FlagNames.Length - 3 && FlagNames[i] != "UseCache");
+                // UseCache and the three browser previews (the last three flags) are off by default.
+                bool defaultValue = FlagNames[i] != "UseCache" && i < FlagNames.Length - 3;
+                _flags[FlagNames[i]] = ini.ReadString(Section, FlagNames[i], defaultValue);
             }
         }
     }
