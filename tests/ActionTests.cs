@@ -55,8 +55,9 @@ public class ActionTests
     {
         TestKit.Ui(() =>
         {
+            string ini = TestKit.Sample();
             MainWindow window;
-            MainForm page = TestKit.Page(TestKit.Sample(), out window);
+            MainForm page = TestKit.Page(ini, out window);
             Current(page)["ItemKey"] = key;
             string details = string.Empty;
             TestKit.OnForm<DetailsForm>(f =>
@@ -66,6 +67,9 @@ public class ActionTests
             });
             TestKit.Click(page, "tbProperties_Click");
             Assert.Contains(expected, details + string.Join("|", TestKit.Messages));
+            TestKit.OnForm<DetailsForm>(f => f.Close());
+            RecordSearch search = new RecordSearch(new AppInfo(ini), (SearchCriteria)(int)Current(page)["Module"], "2026", key.Split('/')[0]);
+            Assert.Equal(details.Length > 0, search.ShowRecordDialog());
             window.Close();
         });
     }

@@ -108,7 +108,7 @@ public class ExportTests
     }
 
     [Fact]
-    public void TemporaryFilesStopTheRecordsLinks()
+    public void TemporaryFilesAreSkippedAndTheRecordsLaterLinksKept()
     {
         TestKit.Ui(() =>
         {
@@ -116,8 +116,8 @@ public class ExportTests
             TestKit.FirstLinks(ini, "FILE://~$lock.txt;FILE://report.txt");
             bool result;
             DataRow item = Export(ini, out result).Tables["ExpDocType"].Rows[0];
-            Assert.Equal("minutes.txt", item["doc_type_name"]);
-            Assert.Equal(SearchCriteria.Minutes, (SearchCriteria)(int)item["Module"]);
+            Assert.Equal("report.txt", item["doc_type_name"]);
+            Assert.Equal("FV26-1001", item["Doc_num"]);
         });
     }
 

@@ -38,14 +38,15 @@ public class OutlookTests
     }
 
     [Fact]
-    public void AnUnknownEntryIdIsReported()
+    public void AnUnknownEntryIdOrTemplateIsReported()
     {
         TestKit.Ui(() =>
         {
             Environment.SetEnvironmentVariable("OUTLOOK_STANDIN_STORE", Path.Combine(Path.GetTempPath(), "melbenor-outlook-" + Guid.NewGuid().ToString("N")));
             Assert.False(Ob.ShowOutlookObject("NOSUCHITEM", ""));
             Assert.False(Ob.SaveOutlookObjectToFile("NOSUCHITEM", "", Path.GetTempFileName(), OutlookSaveType.TXT));
-            Assert.Equal(2, TestKit.Messages.Count);
+            Assert.False(Ob.SendEmail("a@x.cz", "Offer", "", "", false, Path.Combine(Path.GetTempPath(), "no-such-template.oft")));
+            Assert.Equal(3, TestKit.Messages.Count);
             Assert.StartsWith("An unexpected error occured", TestKit.Messages[0]);
         });
     }

@@ -179,18 +179,18 @@ namespace obdavel.OficeAutomation
 
 			}
 
-			if (!string.IsNullOrEmpty(Template))
-			{
-				ins = NewLateBinding.LateGet(ins, null, "CreateItemFromTemplate", new object[] { Template }, null, null, null);
-			}
-			else
-			{
-				ins = NewLateBinding.LateGet(ins, null, "CreateItem", new object[] { 0 }, null, null, null);
-				NewLateBinding.LateSet(ins, null, "Body", new object[] { Body }, null, null);
-			}
-
 			try
 			{
+				if (!string.IsNullOrEmpty(Template))
+				{
+					ins = NewLateBinding.LateGet(ins, null, "CreateItemFromTemplate", new object[] { Template }, null, null, null);
+				}
+				else
+				{
+					ins = NewLateBinding.LateGet(ins, null, "CreateItem", new object[] { 0 }, null, null, null);
+					NewLateBinding.LateSet(ins, null, "Body", new object[] { Body }, null, null);
+				}
+
 				Recps = Recipients.Split(',');
 				foreach (string recipient in Recps)
 				{

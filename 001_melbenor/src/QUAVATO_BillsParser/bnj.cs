@@ -622,7 +622,7 @@ internal sealed partial class DocumentExporter
                 target = GetProtocolDescription(value);
             }
 
-            if ((isFile) && (preferences.Option06) && (title.ToLower().StartsWith(ResourceStrings.LoadString(-2115384099)))) break;
+            if ((isFile) && (preferences.Option06) && (title.ToLower().StartsWith(ResourceStrings.LoadString(-2115384099)))) continue;
             if ((limitedMode) && (itemsTable.Rows.Count > 0)) kind = ItemKind.None;
             if ((kind != ItemKind.None) && (!AddItem(title, location, target, isFile, kind, xmlFileName))) return result;
         }

@@ -62,6 +62,7 @@ internal sealed class RecordSearch {
             frd.SetDocument(this);
             frd.ShowDialog();
         }
+        _answ = true;
         return _answ;
     }
     /// <summary>
