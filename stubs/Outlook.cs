@@ -1,4 +1,4 @@
-// Stand-in for Microsoft Outlook ("Outlook.Application"), which 002_part/src/obdavel.cs drives by
+// Stand-in for Microsoft Outlook ("Outlook.Application"), which obdavel/obdavel.cs drives by
 // late binding: mail items are kept as plain text files in a store folder; not the real Outlook.
 // Store folder: %OUTLOOK_STANDIN_STORE%, else <temp>/outlook-standin; a sent item is <EntryID>.txt.
 using System;

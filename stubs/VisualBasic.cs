@@ -1,4 +1,4 @@
-// Stand-in for the Microsoft.VisualBasic runtime: only the members that 002_part calls
+// Stand-in for the Microsoft.VisualBasic runtime: only the members that obdavel/ calls
 // (GetObject/CreateObject, late binding by reflection, the My-namespace base classes and
 // attributes); not the real Microsoft.VisualBasic.dll, which Debian's Mono cannot run.
 using System;
@@ -20,7 +20,7 @@ namespace Microsoft.VisualBasic
         {
         }
 
-        // 002_part passes the ProgID as PathName and null as Class; either names it here.
+        // obdavel passes the ProgID as PathName and null as Class; either names it here.
         public static object GetObject(string PathName, string Class)
         {
             string progId = string.IsNullOrEmpty(Class) ? PathName : Class;

@@ -103,7 +103,7 @@ public class HelperTests
     public void EveryStringIdUsedInTheCodeHasAText()
     {
         HashSet<int> ids = new HashSet<int>();
-        foreach (string part in new[] { "001_melbenor", "002_part" })
+        foreach (string part in new[] { "melbenor", "obdavel" })
         {
             foreach (string file in Directory.GetFiles(Path.Combine(TestKit.Root, part), "*.cs", SearchOption.AllDirectories))
             {
