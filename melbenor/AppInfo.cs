@@ -77,7 +77,7 @@ internal sealed class AppInfo
         window.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Escape) _cancelled = true; };
     }
 
-    public DataFolders aik() { return _folders; }
+    public DataFolders Folders() { return _folders; }
 
     public ColumnMap FieldMap() { return _fieldMap; }
 
@@ -151,7 +151,7 @@ internal sealed class AppInfo
     /// <summary>
     /// Zobrazí text ve stavovém řádku a případně ukazatel průběhu.
     /// </summary>
-    public void oo(string text, bool refresh, bool progress)
+    public void ShowStatus(string text, bool refresh, bool progress)
     {
         if (_status != null)
         {
@@ -165,11 +165,11 @@ internal sealed class AppInfo
     /// <summary>
     /// Složky ročníků od roku zadaného data po aktuální ročník.
     /// </summary>
-    public List<string> oo(string path, bool existingOnly, DateTime from)
+    public List<string> YearFolders(string path, bool existingOnly, DateTime from)
     {
         List<string> folders = new List<string>();
         int last;
-        if (!int.TryParse(_folders.rc(), out last)) last = DateTime.Today.Year;
+        if (!int.TryParse(_folders.YearFolder(), out last)) last = DateTime.Today.Year;
         for (int year = from.Year; year <= last; year++)
         {
             string name = year.ToString(CultureInfo.InvariantCulture);
@@ -181,7 +181,7 @@ internal sealed class AppInfo
     /// <summary>
     /// Vymaže stav a průběh a zruší příznak přerušení.
     /// </summary>
-    public void air()
+    public void ClearStatus()
     {
         _cancelled = false;
         if (_status != null) _status.Text = string.Empty;
@@ -192,14 +192,14 @@ internal sealed class AppInfo
         }
     }
 
-    public ToolStripProgressBar ail() { return _progress; }
+    public ToolStripProgressBar ProgressBar() { return _progress; }
 
-    public Panel ain() { return _page; }
+    public Panel PagePanel() { return _page; }
 
     /// <summary>
     /// Uživatel přerušil načítání.
     /// </summary>
-    public bool aii() { return _cancelled; }
+    public bool Cancelled() { return _cancelled; }
 
     /// <summary>
     /// Zobrazí zprávu o průběhu přípravy stránky.
@@ -249,8 +249,6 @@ internal sealed class AppInfo
 
     public void ShowWarning(string text) { MessageBox.Show(text, FullName, MessageBoxButtons.OK, MessageBoxIcon.Warning); }
 
-    public void op(string text) { ShowError(text); }
-
     public DialogResult LogMessage(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
     {
         Trace.WriteLine(caption + ": " + text);
@@ -261,12 +259,12 @@ internal sealed class AppInfo
 
     private string FullPath(string path)
     {
-        return x.FolderScanner.ug(Path.GetFullPath(Path.Combine(Directory, path)));
+        return FolderScanner.WithTrailingSeparator(Path.GetFullPath(Path.Combine(Directory, path)));
     }
 }
 
 /// <summary>
-/// Složky dat: qt() data firmy, qu() číselníky, qz() systém, rc() aktuální ročník.
+/// Složky dat: data firmy, číselníky, systém a aktuální ročník.
 /// </summary>
 internal sealed class DataFolders
 {
@@ -280,13 +278,13 @@ internal sealed class DataFolders
         _year = year;
     }
 
-    public string qt() { return _data; }
+    public string DataFolder() { return _data; }
 
-    public string qu() { return _codes; }
+    public string CodesFolder() { return _codes; }
 
-    public string qz() { return _system; }
+    public string SystemFolder() { return _system; }
 
-    public string rc() { return _year; }
+    public string YearFolder() { return _year; }
 }
 
 /// <summary>

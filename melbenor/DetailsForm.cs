@@ -33,7 +33,7 @@ internal sealed class DetailsForm : Form
     public void SetDocument(RecordSearch document)
     {
         textBoxDetails.Text = String.Join(Environment.NewLine, new string[] {
-            "Module: " + CriteriaFormatter.rt(document.GetCriteria()),
+            "Module: " + CriteriaFormatter.GetModuleName(document.GetCriteria()),
             "Folder: " + document.GetPrefix(),
             "Key: " + document.GetSuffix(),
             "XML file: " + document.GetTableName() });

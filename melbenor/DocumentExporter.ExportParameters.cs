@@ -8,106 +8,106 @@ internal sealed partial class DocumentExporter
         /// <summary>
         /// Module.
         /// </summary>
-        public SearchCriteria pu() { return module; }
+        public SearchCriteria GetModule() { return module; }
 
-        public void pu(SearchCriteria value) { module = value; }
+        public void SetModule(SearchCriteria value) { module = value; }
 
         /// <summary>
         /// Tables of the module are kept per year folder.
         /// </summary>
-        public bool aji() { return linked; }
+        public bool IsLinked() { return linked; }
 
-        public void pu(bool value) { linked = value; }
+        public void SetLinked(bool value) { linked = value; }
 
         /// <summary>
         /// Date column.
         /// </summary>
-        public string ajj() { return dateColumn; }
+        public string GetDateColumn() { return dateColumn; }
 
-        public void pu(string value) { dateColumn = value; }
+        public void SetDateColumn(string value) { dateColumn = value; }
 
         /// <summary>
         /// Document number column.
         /// </summary>
-        public string pv() { return documentColumn; }
+        public string GetDocumentColumn() { return documentColumn; }
 
-        public void pv(string value) { documentColumn = value; }
+        public void SetDocumentColumn(string value) { documentColumn = value; }
 
         /// <summary>
         /// Company ID column.
         /// </summary>
-        public string pw() { return companyIdColumn; }
+        public string GetCompanyIdColumn() { return companyIdColumn; }
 
-        public void pw(string value) { companyIdColumn = value; }
+        public void SetCompanyIdColumn(string value) { companyIdColumn = value; }
 
         /// <summary>
         /// Company number column.
         /// </summary>
-        public string px() { return companyNumberColumn; }
+        public string GetCompanyNumberColumn() { return companyNumberColumn; }
 
-        public void px(string value) { companyNumberColumn = value; }
+        public void SetCompanyNumberColumn(string value) { companyNumberColumn = value; }
 
         /// <summary>
         /// Job column.
         /// </summary>
-        public string py() { return jobColumn; }
+        public string GetJobColumn() { return jobColumn; }
 
-        public void py(string value) { jobColumn = value; }
+        public void SetJobColumn(string value) { jobColumn = value; }
 
         /// <summary>
         /// Centre column.
         /// </summary>
-        public string pz() { return centreColumn; }
+        public string GetCentreColumn() { return centreColumn; }
 
-        public void pz(string value) { centreColumn = value; }
+        public void SetCentreColumn(string value) { centreColumn = value; }
 
         /// <summary>
         /// Activity column.
         /// </summary>
-        public string qa() { return activityColumn; }
+        public string GetActivityColumn() { return activityColumn; }
 
-        public void qa(string value) { activityColumn = value; }
+        public void SetActivityColumn(string value) { activityColumn = value; }
 
         /// <summary>
         /// Company name column.
         /// </summary>
-        public string qb() { return companyNameColumn; }
+        public string GetCompanyNameColumn() { return companyNameColumn; }
 
-        public void qb(string value) { companyNameColumn = value; }
+        public void SetCompanyNameColumn(string value) { companyNameColumn = value; }
 
         /// <summary>
         /// Description column.
         /// </summary>
-        public string qc() { return descriptionColumn; }
+        public string GetDescriptionColumn() { return descriptionColumn; }
 
-        public void qc(string value) { descriptionColumn = value; }
+        public void SetDescriptionColumn(string value) { descriptionColumn = value; }
 
         /// <summary>
         /// Record key column.
         /// </summary>
-        public string qd() { return keyColumn; }
+        public string GetKeyColumn() { return keyColumn; }
 
-        public void qd(string value) { keyColumn = value; }
+        public void SetKeyColumn(string value) { keyColumn = value; }
 
         /// <summary>
         /// Filter column.
         /// </summary>
-        public string qe() { return filterColumn; }
+        public string GetFilterColumn() { return filterColumn; }
 
-        public void qe(string value) { filterColumn = value; }
+        public void SetFilterColumn(string value) { filterColumn = value; }
 
         /// <summary>
         /// Filter value.
         /// </summary>
-        public string qf() { return filterValue; }
+        public string GetFilterValue() { return filterValue; }
 
-        public void qf(string value) { filterValue = value; }
+        public void SetFilterValue(string value) { filterValue = value; }
 
         /// <summary>
         /// Index name.
         /// </summary>
-        public string qg() { return indexName; }
+        public string GetIndexName() { return indexName; }
 
-        public void qg(string value) { indexName = value; }
+        public void SetIndexName(string value) { indexName = value; }
     }
 }

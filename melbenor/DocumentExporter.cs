@@ -107,32 +107,32 @@ internal sealed partial class DocumentExporter
         bool result = false;
 
         preferences = new Preferences(GetHost());
-        GetHost().air();
+        GetHost().ClearStatus();
         if (!preferences.EditPreferences())
         {
             preferences = null;
             return result;
         }
-        GetHost().oo(ResourceStrings.LoadString(-2115387226), true, false);
+        GetHost().ShowStatus(ResourceStrings.LoadString(-2115387226), true, false);
 
-        GetHost().ain().BackgroundImage = ResourceStrings.GetBitmap();
+        GetHost().PagePanel().BackgroundImage = ResourceStrings.GetBitmap();
 
         limitedMode = false;
         if (GetHost().aiq() == 1) limitedMode = true;
         else if (GetHost().aiq() == 2)
         {
-            if (!PathValidator.rr(GetHost().ow(), x.FolderScanner.ug(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)) +
+            if (!PathValidator.rr(GetHost().ow(), FolderScanner.WithTrailingSeparator(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)) +
                 ResourceStrings.LoadString(-2115387151), 300)) limitedMode = true;
         }
 
         if (OpenLinkTables()) result = ExportAll();
 
-        GetHost().oo(ResourceStrings.LoadString(-2115387226), true, false);
+        GetHost().ShowStatus(ResourceStrings.LoadString(-2115387226), true, false);
         CloseDataTable();
         CloseLinkTables();
         preferences = null;
 
-        GetHost().air();
+        GetHost().ClearStatus();
         return result;
     }
 
@@ -210,102 +210,102 @@ internal sealed partial class DocumentExporter
     {
         bool result = false;
 
-        if (preferences.Option01)
+        if (preferences.ExportUnlinked)
         {
             if (!ExportModule(SearchCriteria.Unlinked)) return result;
         }
 
-        if (preferences.Option02)
+        if (preferences.ExportUnlinkedSelected)
         {
             if (!ExportModule(SearchCriteria.UnlinkedSelected)) return result;
         }
 
-        if (preferences.Option03)
+        if (preferences.ExportCompany)
         {
             if (!ExportModule(SearchCriteria.Company)) return result;
         }
 
-        if (preferences.Option04)
+        if (preferences.ExportJob)
         {
             if (!ExportModule(SearchCriteria.Job)) return result;
         }
 
-        if (preferences.Option09)
+        if (preferences.ExportAutoCad)
         {
             if (!ExportModule(SearchCriteria.AutoCad)) return result;
         }
 
-        if (preferences.Option10)
+        if (preferences.ExportArchiPhone)
         {
             if (!ExportModule(SearchCriteria.ArchiPhone)) return result;
         }
 
-        if (preferences.Option11)
+        if (preferences.ExportConstrucAd)
         {
             if (!ExportModule(SearchCriteria.ConstrucAd)) return result;
         }
 
-        if (preferences.Option12)
+        if (preferences.ExportBfw)
         {
             if (!ExportModule(SearchCriteria.Bfw)) return result;
         }
 
-        if (preferences.Option13)
+        if (preferences.ExportMep)
         {
             if (!ExportModule(SearchCriteria.Mep)) return result;
         }
 
-        if (preferences.Option14)
+        if (preferences.ExportMegaStroj)
         {
             if (!ExportModule(SearchCriteria.MegaStroj)) return result;
         }
 
-        if (preferences.Option15)
+        if (preferences.ExportPowerStroj)
         {
             if (!ExportModule(SearchCriteria.PowerStroj)) return result;
         }
 
-        if (preferences.Option16)
+        if (preferences.ExportMegaElektro)
         {
             if (!ExportModule(SearchCriteria.MegaElektro)) return result;
         }
 
-        if (preferences.Option17)
+        if (preferences.ExportPowerElektro)
         {
             if (!ExportModule(SearchCriteria.PowerElektro)) return result;
         }
 
-        if (preferences.Option18)
+        if (preferences.ExportDvk)
         {
             if (!ExportModule(SearchCriteria.Dvk)) return result;
         }
 
-        if (preferences.Option19)
+        if (preferences.ExportMicroStavba)
         {
             if (!ExportModule(SearchCriteria.MicroStavba)) return result;
         }
 
-        if (preferences.Option20)
+        if (preferences.ExportMinutes)
         {
             if (!ExportModule(SearchCriteria.Minutes)) return result;
         }
 
-        if (preferences.Option21)
+        if (preferences.ExportAuxiliaryNorms)
         {
             if (!ExportModule(SearchCriteria.AuxiliaryNorms)) return result;
         }
 
-        if (preferences.Option22)
+        if (preferences.ExportInquiries)
         {
             if (!ExportModule(SearchCriteria.Inquiries)) return result;
         }
 
-        if (preferences.Option23)
+        if (preferences.ExportTextEditor)
         {
             if (!ExportModule(SearchCriteria.TextEditor)) return result;
         }
 
-        if (preferences.Option24)
+        if (preferences.ExportWorkPlan)
         {
             if (!ExportModule(SearchCriteria.WorkPlan)) return result;
         }
@@ -326,44 +326,44 @@ internal sealed partial class DocumentExporter
 
         SetParameters(module);
 
-        GetHost().oo(string.Format(ResourceStrings.LoadString(-2115386765), CriteriaFormatter.rt(module)), true, true);
+        GetHost().ShowStatus(string.Format(ResourceStrings.LoadString(-2115386765), CriteriaFormatter.GetModuleName(module)), true, true);
         List<string> folders = new List<string>();
-        if (!preferences.Option05 || !parameters.aji()) folders.Add(GetHost().aik().rc());
-        else folders = GetHost().oo(GetHost().aik().qt(), true, preferences.FirstDate);
+        if (!preferences.FilterDates || !parameters.IsLinked()) folders.Add(GetHost().Folders().YearFolder());
+        else folders = GetHost().YearFolders(GetHost().Folders().DataFolder(), true, preferences.FirstDate);
         bool multiple = folders.Count > 1;
 
         foreach (string folder in folders)
         {
-            if (multiple) GetHost().oo(string.Format(ResourceStrings.LoadString(-2115386724), CriteriaFormatter.rt(module), folder), true, true);
+            if (multiple) GetHost().ShowStatus(string.Format(ResourceStrings.LoadString(-2115386724), CriteriaFormatter.GetModuleName(module), folder), true, true);
 
             if (!OpenDataTable(folder)) return result;
 
             // import dat
             if (dataTable.RecCount > 0)
             {
-                GetHost().ail().Maximum = dataTable.RecCount;
+                GetHost().ProgressBar().Maximum = dataTable.RecCount;
 
                 int count = 0;
-                GetHost().ail().Value = count;
+                GetHost().ProgressBar().Value = count;
                 Application.DoEvents();
 
                 bool filtered = false;
-                if (!string.IsNullOrEmpty(parameters.qe()))
+                if (!string.IsNullOrEmpty(parameters.GetFilterColumn()))
                 {
                     filtered = true;
-                    dataTable.Seek(parameters.qf());
+                    dataTable.Seek(parameters.GetFilterValue());
                 }
                 else dataTable.Top();
 
                 do
                 {
-                    if (filtered) if (TableHelper.ez(dataTable, parameters.qe()) != parameters.qf()) break;
+                    if (filtered) if (TableHelper.GetString(dataTable, parameters.GetFilterColumn()) != parameters.GetFilterValue()) break;
 
                     count++;
                     if (count % 50 == 0)
                     {
-                        GetHost().ail().Value = count;
-                        if (GetHost().aii()) break; // preruseno uzivatelem
+                        GetHost().ProgressBar().Value = count;
+                        if (GetHost().Cancelled()) break; // preruseno uzivatelem
                         Application.DoEvents();
                     }
 
@@ -375,7 +375,7 @@ internal sealed partial class DocumentExporter
 
         CloseDataTable();
 
-        if (!GetHost().aii()) result = true;
+        if (!GetHost().Cancelled()) result = true;
         return result;
     }
 
@@ -400,7 +400,7 @@ internal sealed partial class DocumentExporter
             switch (type)
             {
                 case SummationType.Cinnost:
-                    tableName = GetHost().aik().qu() + ResourceStrings.LoadString(-2115386706);
+                    tableName = GetHost().Folders().CodesFolder() + ResourceStrings.LoadString(-2115386706);
                     indexName = ResourceStrings.LoadString(-2115386659);
                     descriptionColumn = ResourceStrings.LoadString(-2115386679);
                     defaultKey = string.Empty;
@@ -442,14 +442,14 @@ internal sealed partial class DocumentExporter
                     defaultDescription = string.Empty;
                     break;
                 case SummationType.Stredisko:
-                    tableName = GetHost().aik().qu() + ResourceStrings.LoadString(-2115383926);
+                    tableName = GetHost().Folders().CodesFolder() + ResourceStrings.LoadString(-2115383926);
                     indexName = ResourceStrings.LoadString(-2115386659);
                     descriptionColumn = ResourceStrings.LoadString(-2115386679);
                     defaultKey = string.Empty;
                     defaultDescription = ResourceStrings.LoadString(-2115383880);
                     break;
                 case SummationType.Zakazka:
-                    tableName = GetHost().aik().qu() + ResourceStrings.LoadString(-2115383841);
+                    tableName = GetHost().Folders().CodesFolder() + ResourceStrings.LoadString(-2115383841);
                     indexName = ResourceStrings.LoadString(-2115386659);
                     descriptionColumn = ResourceStrings.LoadString(-2115386679);
                     defaultKey = string.Empty;
@@ -462,14 +462,14 @@ internal sealed partial class DocumentExporter
                 table = new BFTableClass();
                 if (table.Open(tableName) != 0)
                 {
-                    GetHost().op(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
+                    GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
                     table = null;
                     return result;
                 }
 
                 if (table.SetIndex(indexName) != 0)
                 {
-                    GetHost().op(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
+                    GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
                     table.Close();
                     table = null;
                     return result;
@@ -482,7 +482,7 @@ internal sealed partial class DocumentExporter
                         table.Seek(row[ResourceStrings.LoadString(-2115386842)].ToString()) == SeekFound)
                     {
                         row.BeginEdit();
-                        row[ResourceStrings.LoadString(-2115386800)] = TableHelper.ez(table, descriptionColumn);
+                        row[ResourceStrings.LoadString(-2115386800)] = TableHelper.GetString(table, descriptionColumn);
                         row.EndEdit();
                         row.AcceptChanges();
                     }
@@ -492,7 +492,7 @@ internal sealed partial class DocumentExporter
                 table = null;
             }
 
-            if (x.FolderScanner.ug(source, ResourceStrings.LoadString(-2115386842), defaultKey))
+            if (FolderScanner.Locate(source, ResourceStrings.LoadString(-2115386842), defaultKey))
             {
                 current = ((DataRowView)source.Current).Row;
                 current.BeginEdit();
@@ -516,7 +516,7 @@ internal sealed partial class DocumentExporter
         string links = string.Empty;
         string xmlFileName = string.Empty;
 
-        if (preferences.Option08) links = dataTable.get_LinksValue(ResourceStrings.LoadString(-2115383839));
+        if (preferences.ReadRecordLinks) links = dataTable.get_LinksValue(ResourceStrings.LoadString(-2115383839));
 
         string xmlLink;
         string[] parts;
@@ -527,7 +527,7 @@ internal sealed partial class DocumentExporter
         string location;
         string target;
 
-        if ((preferences.Option07) && (FindXmlLink(out xmlFileName, out xmlLink)))
+        if ((preferences.ReadXmlLinks) && (FindXmlLink(out xmlFileName, out xmlLink)))
         {
             if (!string.IsNullOrEmpty(links)) links += ResourceStrings.LoadString(-2115384303);
             links += xmlLink;
@@ -622,7 +622,7 @@ internal sealed partial class DocumentExporter
                 target = GetProtocolDescription(value);
             }
 
-            if ((isFile) && (preferences.Option06) && (title.ToLower().StartsWith(ResourceStrings.LoadString(-2115384099)))) continue;
+            if ((isFile) && (preferences.SkipTemporaryFiles) && (title.ToLower().StartsWith(ResourceStrings.LoadString(-2115384099)))) continue;
             if ((limitedMode) && (itemsTable.Rows.Count > 0)) kind = ItemKind.None;
             if ((kind != ItemKind.None) && (!AddItem(title, location, target, isFile, kind, xmlFileName))) return result;
         }
@@ -642,18 +642,18 @@ internal sealed partial class DocumentExporter
 
         Array keys = Array.CreateInstance(typeof(object), 4);
         keys.SetValue(0, 0);
-        keys.SetValue(CriteriaFormatter.ru(parameters.pu()), 1);
-        keys.SetValue((parameters.aji()) ? currentFolder : string.Empty, 2);
-        keys.SetValue(TableHelper.ez(dataTable, parameters.qd()), 3);
+        keys.SetValue(CriteriaFormatter.GetModuleCode(parameters.GetModule()), 1);
+        keys.SetValue((parameters.IsLinked()) ? currentFolder : string.Empty, 2);
+        keys.SetValue(TableHelper.GetString(dataTable, parameters.GetKeyColumn()), 3);
 
         if (linksTable.MultiSeek(ref keys) != SeekFound) return found;
 
-        xmlFileName = TableHelper.ez(linksTable, ResourceStrings.LoadString(-2115384117));
+        xmlFileName = TableHelper.GetString(linksTable, ResourceStrings.LoadString(-2115384117));
         if (!string.IsNullOrEmpty(xmlFileName))
         {
-            pathType = TableHelper.agr(linksTable, ResourceStrings.LoadString(-2115384088));
+            pathType = TableHelper.GetInt(linksTable, ResourceStrings.LoadString(-2115384088));
             link = string.Format(ResourceStrings.LoadString(-2115384074), pathType.ToString(),
-                GetPathPrefix(TableHelper.agr(linksTable, ResourceStrings.LoadString(-2115384088)), TableHelper.ez(linksTable, ResourceStrings.LoadString(-2115383529))));
+                GetPathPrefix(TableHelper.GetInt(linksTable, ResourceStrings.LoadString(-2115384088)), TableHelper.GetString(linksTable, ResourceStrings.LoadString(-2115383529))));
             found = true;
         }
 
@@ -685,7 +685,7 @@ internal sealed partial class DocumentExporter
         }
 
         if (protocolTable.MultiSeek3(pathType, 0, name) == SeekFound)
-            result = TableHelper.ez(protocolTable, ResourceStrings.LoadString(-2115383768));
+            result = TableHelper.GetString(protocolTable, ResourceStrings.LoadString(-2115383768));
 
         return result;
     }
@@ -701,66 +701,66 @@ internal sealed partial class DocumentExporter
         switch (type)
         {
             case SummationType.FirmaICO:
-                if (!string.IsNullOrEmpty(parameters.pw()))
+                if (!string.IsNullOrEmpty(parameters.GetCompanyIdColumn()))
                 {
-                    result = TableHelper.ez(dataTable, parameters.pw());
-                    description = string.Format(ResourceStrings.LoadString(-2115383724), result, TableHelper.ez(dataTable, parameters.qb()));
+                    result = TableHelper.GetString(dataTable, parameters.GetCompanyIdColumn());
+                    description = string.Format(ResourceStrings.LoadString(-2115383724), result, TableHelper.GetString(dataTable, parameters.GetCompanyNameColumn()));
                 }
-                else if (!string.IsNullOrEmpty(parameters.px()) && companyTable.Seek(TableHelper.agr(dataTable, parameters.px())) == SeekFound)
+                else if (!string.IsNullOrEmpty(parameters.GetCompanyNumberColumn()) && companyTable.Seek(TableHelper.GetInt(dataTable, parameters.GetCompanyNumberColumn())) == SeekFound)
                 {
-                    result = TableHelper.ez(companyTable, ResourceStrings.LoadString(-2115383740));
-                    description = string.Format(ResourceStrings.LoadString(-2115383724), result, TableHelper.ez(companyTable, ResourceStrings.LoadString(-2115383730)));
+                    result = TableHelper.GetString(companyTable, ResourceStrings.LoadString(-2115383740));
+                    description = string.Format(ResourceStrings.LoadString(-2115383724), result, TableHelper.GetString(companyTable, ResourceStrings.LoadString(-2115383730)));
                 }
                 break;
 
             case SummationType.FirmaCislo:
                 result = ResourceStrings.LoadString(-2115380205);
-                if (!string.IsNullOrEmpty(parameters.px()))
+                if (!string.IsNullOrEmpty(parameters.GetCompanyNumberColumn()))
                 {
-                    int number = TableHelper.agr(dataTable, parameters.px());
+                    int number = TableHelper.GetInt(dataTable, parameters.GetCompanyNumberColumn());
                     result = number.ToString();
-                    if (!string.IsNullOrEmpty(parameters.qb()))
+                    if (!string.IsNullOrEmpty(parameters.GetCompanyNameColumn()))
                     {
-                        description = string.Format(ResourceStrings.LoadString(-2115383682), TableHelper.ez(dataTable, parameters.qb()));
+                        description = string.Format(ResourceStrings.LoadString(-2115383682), TableHelper.GetString(dataTable, parameters.GetCompanyNameColumn()));
                     }
-                    else if (companyTable.Seek(TableHelper.agr(dataTable, parameters.px())) == SeekFound)
+                    else if (companyTable.Seek(TableHelper.GetInt(dataTable, parameters.GetCompanyNumberColumn())) == SeekFound)
                     {
-                        description = string.Format(ResourceStrings.LoadString(-2115383682), TableHelper.ez(companyTable, ResourceStrings.LoadString(-2115383730)));
+                        description = string.Format(ResourceStrings.LoadString(-2115383682), TableHelper.GetString(companyTable, ResourceStrings.LoadString(-2115383730)));
                     }
                 }
                 break;
 
             case SummationType.Zakazka:
-                if (!string.IsNullOrEmpty(parameters.py())) result = TableHelper.ez(dataTable, parameters.py());
+                if (!string.IsNullOrEmpty(parameters.GetJobColumn())) result = TableHelper.GetString(dataTable, parameters.GetJobColumn());
                 break;
 
             case SummationType.Stredisko:
-                if (!string.IsNullOrEmpty(parameters.pz())) result = TableHelper.ez(dataTable, parameters.pz());
+                if (!string.IsNullOrEmpty(parameters.GetCentreColumn())) result = TableHelper.GetString(dataTable, parameters.GetCentreColumn());
                 break;
 
             case SummationType.Cinnost:
-                if (!string.IsNullOrEmpty(parameters.qa())) result = TableHelper.ez(dataTable, parameters.qa());
+                if (!string.IsNullOrEmpty(parameters.GetActivityColumn())) result = TableHelper.GetString(dataTable, parameters.GetActivityColumn());
                 break;
 
             case SummationType.Doklad:
-                if (!string.IsNullOrEmpty(parameters.pv()))
+                if (!string.IsNullOrEmpty(parameters.GetDocumentColumn()))
                 {
-                    result = TableHelper.ez(dataTable, parameters.pv());
-                    if (!string.IsNullOrEmpty(parameters.qc()))
-                        description = string.Format(ResourceStrings.LoadString(-2115383724), result, TableHelper.ez(dataTable, parameters.qc()));
+                    result = TableHelper.GetString(dataTable, parameters.GetDocumentColumn());
+                    if (!string.IsNullOrEmpty(parameters.GetDescriptionColumn()))
+                        description = string.Format(ResourceStrings.LoadString(-2115383724), result, TableHelper.GetString(dataTable, parameters.GetDescriptionColumn()));
                 }
                 break;
 
             case SummationType.Modul:
-                result = CriteriaFormatter.ru(parameters.pu());
-                description = CriteriaFormatter.rt(parameters.pu());
+                result = CriteriaFormatter.GetModuleCode(parameters.GetModule());
+                description = CriteriaFormatter.GetModuleName(parameters.GetModule());
                 break;
 
             case SummationType.DatumVyst:
-                if (!string.IsNullOrEmpty(parameters.ajj()) && TableHelper.agu(dataTable, parameters.ajj()) != DateTime.MinValue)
+                if (!string.IsNullOrEmpty(parameters.GetDateColumn()) && TableHelper.GetDate(dataTable, parameters.GetDateColumn()) != DateTime.MinValue)
                 {
-                    result = TableHelper.agu(dataTable, parameters.ajj()).ToString(ResourceStrings.LoadString(-2115383704));
-                    description = string.Format(ResourceStrings.LoadString(-2115383653), result, GetDayName(TableHelper.agu(dataTable, parameters.ajj())));
+                    result = TableHelper.GetDate(dataTable, parameters.GetDateColumn()).ToString(ResourceStrings.LoadString(-2115383704));
+                    description = string.Format(ResourceStrings.LoadString(-2115383653), result, GetDayName(TableHelper.GetDate(dataTable, parameters.GetDateColumn())));
                 }
                 break;
         }
@@ -810,7 +810,7 @@ internal sealed partial class DocumentExporter
             source = GetBindingSource(type);
             string key = GetSummaryValue(type, out description);
 
-            if (x.FolderScanner.ug(source, ResourceStrings.LoadString(-2115386842), key)) continue;
+            if (FolderScanner.Locate(source, ResourceStrings.LoadString(-2115386842), key)) continue;
 
             row = ((DataTable)source.DataSource).NewRow();
             id = Guid.NewGuid();
@@ -818,7 +818,7 @@ internal sealed partial class DocumentExporter
             row[ResourceStrings.LoadString(-2115386842)] = key;
             row[ResourceStrings.LoadString(-2115386800)] = description;
             ((DataTable)source.DataSource).Rows.Add(row);
-            x.FolderScanner.ug(source, ResourceStrings.LoadString(-2115381816), id);
+            FolderScanner.Locate(source, ResourceStrings.LoadString(-2115381816), id);
         }
 
         row = itemsTable.NewRow();
@@ -836,8 +836,8 @@ internal sealed partial class DocumentExporter
             row[string.Format(ResourceStrings.LoadString(-2115386825), Enum.GetName(typeof(SummationType), type))] =
                 ((DataRowView)source.Current).Row[ResourceStrings.LoadString(-2115381816)];
         }
-        row[ResourceStrings.LoadString(-2115386429)] = (int)parameters.pu();
-        row[ResourceStrings.LoadString(-2115386382)] = CriteriaFormatter.rt(parameters.pu());
+        row[ResourceStrings.LoadString(-2115386429)] = (int)parameters.GetModule();
+        row[ResourceStrings.LoadString(-2115386382)] = CriteriaFormatter.GetModuleName(parameters.GetModule());
         row[ResourceStrings.LoadString(-2115386859)] = GetItemKey();
         row[ResourceStrings.LoadString(-2115386876)] = xmlFileName;
         row[ResourceStrings.LoadString(-2115386494)] = GetCompanyName();
@@ -853,19 +853,19 @@ internal sealed partial class DocumentExporter
 
     private string GetDescription()
     {
-        if (!string.IsNullOrEmpty(parameters.qc())) return TableHelper.ez(dataTable, parameters.qc());
+        if (!string.IsNullOrEmpty(parameters.GetDescriptionColumn())) return TableHelper.GetString(dataTable, parameters.GetDescriptionColumn());
         return string.Empty;
     }
 
     private DateTime GetDate()
     {
-        if (!string.IsNullOrEmpty(parameters.ajj())) return TableHelper.agu(dataTable, parameters.ajj());
+        if (!string.IsNullOrEmpty(parameters.GetDateColumn())) return TableHelper.GetDate(dataTable, parameters.GetDateColumn());
         return DateTime.MinValue;
     }
 
     private string GetDocumentNumber()
     {
-        if (!string.IsNullOrEmpty(parameters.pv())) return TableHelper.ez(dataTable, parameters.pv());
+        if (!string.IsNullOrEmpty(parameters.GetDocumentColumn())) return TableHelper.GetString(dataTable, parameters.GetDocumentColumn());
         return string.Empty;
     }
 
@@ -873,9 +873,9 @@ internal sealed partial class DocumentExporter
     {
         string result = string.Empty;
 
-        if (!string.IsNullOrEmpty(parameters.qb())) result = TableHelper.ez(dataTable, parameters.qb());
-        else if (!string.IsNullOrEmpty(parameters.px()) && companyTable.Seek(TableHelper.agr(dataTable, parameters.px())) == SeekFound)
-            result = TableHelper.ez(companyTable, ResourceStrings.LoadString(-2115383730));
+        if (!string.IsNullOrEmpty(parameters.GetCompanyNameColumn())) result = TableHelper.GetString(dataTable, parameters.GetCompanyNameColumn());
+        else if (!string.IsNullOrEmpty(parameters.GetCompanyNumberColumn()) && companyTable.Seek(TableHelper.GetInt(dataTable, parameters.GetCompanyNumberColumn())) == SeekFound)
+            result = TableHelper.GetString(companyTable, ResourceStrings.LoadString(-2115383730));
 
         return result;
     }
@@ -884,16 +884,16 @@ internal sealed partial class DocumentExporter
     {
         int result = 0;
 
-        if (!string.IsNullOrEmpty(parameters.px())) result = TableHelper.agr(dataTable, parameters.px());
+        if (!string.IsNullOrEmpty(parameters.GetCompanyNumberColumn())) result = TableHelper.GetInt(dataTable, parameters.GetCompanyNumberColumn());
 
         return result;
     }
 
     private string GetItemKey()
     {
-        string result = TableHelper.ez(dataTable, parameters.qd());
+        string result = TableHelper.GetString(dataTable, parameters.GetKeyColumn());
 
-        if (parameters.aji()) result = string.Format(ResourceStrings.LoadString(-2115385058), result, currentFolder);
+        if (parameters.IsLinked()) result = string.Format(ResourceStrings.LoadString(-2115385058), result, currentFolder);
 
         return result;
     }
@@ -948,7 +948,7 @@ internal sealed partial class DocumentExporter
 
         if (!useFileIcon) return result;
 
-        extension = x.FolderScanner.ui(target).ToLower();
+        extension = FolderScanner.GetExtension(target).ToLower();
         shared = sharedIconExtensions.ContainsKey(extension);
         if (!shared && iconIndexes.ContainsKey(extension))
         {
@@ -956,7 +956,7 @@ internal sealed partial class DocumentExporter
             return result;
         }
 
-        GetImageList().Images.Add(aa.rp(target, aa.am.Small, false));
+        GetImageList().Images.Add(ShellIcon.GetIcon(target, ShellIcon.IconSize.Small, false));
         if (!shared) iconIndexes.Add(extension, GetImageList().Images.Count - 1);
 
         result = GetImageList().Images.Count * -1;
@@ -1063,15 +1063,15 @@ internal sealed partial class DocumentExporter
         }
         else
         {
-            return GetHost().aik().qt() + ResourceStrings.LoadString(-2115384847) + value;
+            return GetHost().Folders().DataFolder() + ResourceStrings.LoadString(-2115384847) + value;
         }
     }
 
     private string GetDocumentFolder(string value)
     {
         string result = value;
-        if (value.IndexOf(ResourceStrings.LoadString(-2115380553)) != -1) result = x.FolderScanner.ug(x.FolderScanner.ul(value));
-        else result = GetHost().aik().qt() + ResourceStrings.LoadString(-2115384847);
+        if (value.IndexOf(ResourceStrings.LoadString(-2115380553)) != -1) result = FolderScanner.WithTrailingSeparator(FolderScanner.GetDirectoryName(value));
+        else result = GetHost().Folders().DataFolder() + ResourceStrings.LoadString(-2115384847);
         return result;
     }
 
@@ -1079,8 +1079,8 @@ internal sealed partial class DocumentExporter
     {
         string result = value;
 
-        result = result.Replace(ResourceStrings.LoadString(-2115384864), GetHost().aik().qt());
-        result = result.Replace(ResourceStrings.LoadString(-2115385324), GetHost().aik().qz());
+        result = result.Replace(ResourceStrings.LoadString(-2115384864), GetHost().Folders().DataFolder());
+        result = result.Replace(ResourceStrings.LoadString(-2115385324), GetHost().Folders().SystemFolder());
 
         return result;
     }
@@ -1089,7 +1089,7 @@ internal sealed partial class DocumentExporter
     {
         string result = value;
 
-        result = x.FolderScanner.uj(result);
+        result = FolderScanner.GetFileName(result);
 
         int start = result.IndexOf(ResourceStrings.LoadString(-2115385338));
         if (start != -1)
@@ -1097,7 +1097,7 @@ internal sealed partial class DocumentExporter
             int end = result.IndexOf(ResourceStrings.LoadString(-2115385338), start + 3);
             if (end != -1)
             {
-                result = result.Substring(start + 3, end - start - 3) + x.FolderScanner.ui(value);
+                result = result.Substring(start + 3, end - start - 3) + FolderScanner.GetExtension(value);
             }
         }
 
@@ -1108,9 +1108,9 @@ internal sealed partial class DocumentExporter
     {
         bool result = false;
 
-        if (preferences.Option05 && !string.IsNullOrEmpty(parameters.ajj()))
+        if (preferences.FilterDates && !string.IsNullOrEmpty(parameters.GetDateColumn()))
         {
-            DateTime date = TableHelper.agu(dataTable, parameters.ajj());
+            DateTime date = TableHelper.GetDate(dataTable, parameters.GetDateColumn());
             if ((date < preferences.FirstDate) || (date > preferences.SecondDate)) return result;
         }
 
@@ -1131,60 +1131,60 @@ internal sealed partial class DocumentExporter
 
         string tableName = string.Empty;
 
-        switch (parameters.pu())
+        switch (parameters.GetModule())
         {
             case SearchCriteria.Unlinked:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385296), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385296), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.UnlinkedSelected:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385302), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385302), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.Company:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385276), GetHost().aik().qt()); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385276), GetHost().Folders().DataFolder()); break;
             case SearchCriteria.Job:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385226), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385226), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.AutoCad:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385199), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385199), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.ArchiPhone:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385205), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385205), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.ConstrucAd:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385179), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385179), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.Bfw:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385124), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385124), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.Mep:
-                tableName = string.Format(ResourceStrings.LoadString(-2115385098), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115385098), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.MegaStroj:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.PowerStroj:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.MegaElektro:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.PowerElektro:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.Dvk:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.MicroStavba:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384559), GetHost().Folders().DataFolder(), folder); break;
             case SearchCriteria.Minutes:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384565), GetHost().aik().qt()); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384565), GetHost().Folders().DataFolder()); break;
             case SearchCriteria.AuxiliaryNorms:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384517), GetHost().aik().qt()); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384517), GetHost().Folders().DataFolder()); break;
             case SearchCriteria.Inquiries:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384534), GetHost().aik().qt()); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384534), GetHost().Folders().DataFolder()); break;
             case SearchCriteria.TextEditor:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384486), GetHost().aik().qt()); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384486), GetHost().Folders().DataFolder()); break;
             case SearchCriteria.WorkPlan:
-                tableName = string.Format(ResourceStrings.LoadString(-2115384500), GetHost().aik().qt(), folder); break;
+                tableName = string.Format(ResourceStrings.LoadString(-2115384500), GetHost().Folders().DataFolder(), folder); break;
         }
         dataTable = new BFTableClass();
         if (dataTable.Open(tableName) != 0)
         {
-            GetHost().op(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
+            GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
             dataTable = null;
             return result;
         }
 
-        if ((!string.IsNullOrEmpty(parameters.qg())) && (dataTable.SetIndex(parameters.qg()) != 0))
+        if ((!string.IsNullOrEmpty(parameters.GetIndexName())) && (dataTable.SetIndex(parameters.GetIndexName()) != 0))
         {
-            GetHost().op(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
+            GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
             CloseDataTable();
             return result;
         }
@@ -1201,363 +1201,363 @@ internal sealed partial class DocumentExporter
         switch (module)
         {
             case SearchCriteria.Unlinked:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384426));
-                parameters.px(ResourceStrings.LoadString(-2115384446));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384426));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384446));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.UnlinkedSelected:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384326));
-                parameters.px(ResourceStrings.LoadString(-2115384346));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384810));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384326));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384346));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384810));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.Company:
-                parameters.pu(module);
-                parameters.pu(false);
-                parameters.pu(string.Empty);
-                parameters.pv(string.Empty);
-                parameters.pw(ResourceStrings.LoadString(-2115383740));
-                parameters.px(ResourceStrings.LoadString(-2115384370));
-                parameters.py(string.Empty);
-                parameters.pz(string.Empty);
-                parameters.qa(string.Empty);
-                parameters.qb(ResourceStrings.LoadString(-2115383730));
-                parameters.qc(string.Empty);
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(false);
+                parameters.SetDateColumn(string.Empty);
+                parameters.SetDocumentColumn(string.Empty);
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115383740));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetJobColumn(string.Empty);
+                parameters.SetCentreColumn(string.Empty);
+                parameters.SetActivityColumn(string.Empty);
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115383730));
+                parameters.SetDescriptionColumn(string.Empty);
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.Job:
-                parameters.pu(module);
-                parameters.pu(false);
-                parameters.pu(string.Empty);
-                parameters.pv(ResourceStrings.LoadString(-2115386659));
-                parameters.pw(string.Empty);
-                parameters.px(ResourceStrings.LoadString(-2115384826));
-                parameters.py(ResourceStrings.LoadString(-2115386659));
-                parameters.pz(string.Empty);
-                parameters.qa(string.Empty);
-                parameters.qb(string.Empty);
-                parameters.qc(ResourceStrings.LoadString(-2115386679));
-                parameters.qd(ResourceStrings.LoadString(-2115386659));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(false);
+                parameters.SetDateColumn(string.Empty);
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386659));
+                parameters.SetCompanyIdColumn(string.Empty);
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384826));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115386659));
+                parameters.SetCentreColumn(string.Empty);
+                parameters.SetActivityColumn(string.Empty);
+                parameters.SetCompanyNameColumn(string.Empty);
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386679));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115386659));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.AutoCad:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384779));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384797));
-                parameters.px(ResourceStrings.LoadString(-2115384785));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384739));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384759));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384779));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384797));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384785));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384739));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384759));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.ArchiPhone:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384779));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384797));
-                parameters.px(ResourceStrings.LoadString(-2115384785));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384739));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384759));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384779));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384797));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384785));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384739));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384759));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.ConstrucAd:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384779));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384797));
-                parameters.px(ResourceStrings.LoadString(-2115384785));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384739));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384759));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384779));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384797));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384785));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384739));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384759));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.Bfw:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384779));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384797));
-                parameters.px(ResourceStrings.LoadString(-2115384785));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384739));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384759));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384779));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384797));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384785));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384739));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384759));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.Mep:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384713));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384797));
-                parameters.px(ResourceStrings.LoadString(-2115384785));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384739));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384759));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384713));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384797));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384785));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384739));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384759));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.MegaStroj:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384731));
-                parameters.px(ResourceStrings.LoadString(-2115384687));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(ResourceStrings.LoadString(-2115384676));
-                parameters.qf(ResourceStrings.LoadString(-2115379733));
-                parameters.qg(ResourceStrings.LoadString(-2115384689));
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384731));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384687));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(ResourceStrings.LoadString(-2115384676));
+                parameters.SetFilterValue(ResourceStrings.LoadString(-2115379733));
+                parameters.SetIndexName(ResourceStrings.LoadString(-2115384689));
                 break;
 
             case SearchCriteria.PowerStroj:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384731));
-                parameters.px(ResourceStrings.LoadString(-2115384687));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(ResourceStrings.LoadString(-2115384676));
-                parameters.qf(ResourceStrings.LoadString(-2115384665));
-                parameters.qg(ResourceStrings.LoadString(-2115384689));
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384731));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384687));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(ResourceStrings.LoadString(-2115384676));
+                parameters.SetFilterValue(ResourceStrings.LoadString(-2115384665));
+                parameters.SetIndexName(ResourceStrings.LoadString(-2115384689));
                 break;
 
             case SearchCriteria.MegaElektro:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384731));
-                parameters.px(ResourceStrings.LoadString(-2115384687));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(ResourceStrings.LoadString(-2115384676));
-                parameters.qf(ResourceStrings.LoadString(-2115384657));
-                parameters.qg(ResourceStrings.LoadString(-2115384689));
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384731));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384687));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(ResourceStrings.LoadString(-2115384676));
+                parameters.SetFilterValue(ResourceStrings.LoadString(-2115384657));
+                parameters.SetIndexName(ResourceStrings.LoadString(-2115384689));
                 break;
 
             case SearchCriteria.PowerElektro:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384731));
-                parameters.px(ResourceStrings.LoadString(-2115384687));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(ResourceStrings.LoadString(-2115384676));
-                parameters.qf(ResourceStrings.LoadString(-2115384169));
-                parameters.qg(ResourceStrings.LoadString(-2115384689));
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384731));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384687));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(ResourceStrings.LoadString(-2115384676));
+                parameters.SetFilterValue(ResourceStrings.LoadString(-2115384169));
+                parameters.SetIndexName(ResourceStrings.LoadString(-2115384689));
                 break;
 
             case SearchCriteria.Dvk:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384731));
-                parameters.px(ResourceStrings.LoadString(-2115384687));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(ResourceStrings.LoadString(-2115384676));
-                parameters.qf(ResourceStrings.LoadString(-2115384193));
-                parameters.qg(ResourceStrings.LoadString(-2115384689));
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384731));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384687));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(ResourceStrings.LoadString(-2115384676));
+                parameters.SetFilterValue(ResourceStrings.LoadString(-2115384193));
+                parameters.SetIndexName(ResourceStrings.LoadString(-2115384689));
                 break;
 
             case SearchCriteria.MicroStavba:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384474));
-                parameters.pv(ResourceStrings.LoadString(-2115386460));
-                parameters.pw(ResourceStrings.LoadString(-2115384731));
-                parameters.px(ResourceStrings.LoadString(-2115384687));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(ResourceStrings.LoadString(-2115384676));
-                parameters.qf(ResourceStrings.LoadString(-2115384209));
-                parameters.qg(ResourceStrings.LoadString(-2115384689));
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384474));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115386460));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384731));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384687));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(ResourceStrings.LoadString(-2115384676));
+                parameters.SetFilterValue(ResourceStrings.LoadString(-2115384209));
+                parameters.SetIndexName(ResourceStrings.LoadString(-2115384689));
                 break;
 
             case SearchCriteria.Minutes:
-                parameters.pu(module);
-                parameters.pu(false);
-                parameters.pu(string.Empty);
-                parameters.pv(ResourceStrings.LoadString(-2115384617));
-                parameters.pw(string.Empty);
-                parameters.px(string.Empty);
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(string.Empty);
-                parameters.qc(ResourceStrings.LoadString(-2115386679));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(false);
+                parameters.SetDateColumn(string.Empty);
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115384617));
+                parameters.SetCompanyIdColumn(string.Empty);
+                parameters.SetCompanyNumberColumn(string.Empty);
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(string.Empty);
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386679));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.AuxiliaryNorms:
-                parameters.pu(module);
-                parameters.pu(false);
-                parameters.pu(string.Empty);
-                parameters.pv(ResourceStrings.LoadString(-2115384634));
-                parameters.pw(string.Empty);
-                parameters.px(string.Empty);
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(string.Empty);
-                parameters.qc(ResourceStrings.LoadString(-2115386679));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(false);
+                parameters.SetDateColumn(string.Empty);
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115384634));
+                parameters.SetCompanyIdColumn(string.Empty);
+                parameters.SetCompanyNumberColumn(string.Empty);
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(string.Empty);
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386679));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.Inquiries:
-                parameters.pu(module);
-                parameters.pu(false);
-                parameters.pu(string.Empty);
-                parameters.pv(ResourceStrings.LoadString(-2115384587));
-                parameters.pw(string.Empty);
-                parameters.px(ResourceStrings.LoadString(-2115384785));
-                parameters.py(string.Empty);
-                parameters.pz(ResourceStrings.LoadString(-2115384739));
-                parameters.qa(string.Empty);
-                parameters.qb(ResourceStrings.LoadString(-2115381796));
-                parameters.qc(string.Empty);
-                parameters.qd(ResourceStrings.LoadString(-2115381816));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(false);
+                parameters.SetDateColumn(string.Empty);
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115384587));
+                parameters.SetCompanyIdColumn(string.Empty);
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115384785));
+                parameters.SetJobColumn(string.Empty);
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384739));
+                parameters.SetActivityColumn(string.Empty);
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115381796));
+                parameters.SetDescriptionColumn(string.Empty);
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115381816));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.TextEditor:
-                parameters.pu(module);
-                parameters.pu(false);
-                parameters.pu(string.Empty);
-                parameters.pv(ResourceStrings.LoadString(-2115384605));
-                parameters.pw(string.Empty);
-                parameters.px(string.Empty);
-                parameters.py(string.Empty);
-                parameters.pz(string.Empty);
-                parameters.qa(string.Empty);
-                parameters.qb(string.Empty);
-                parameters.qc(ResourceStrings.LoadString(-2115386391));
-                parameters.qd(ResourceStrings.LoadString(-2115384370));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(false);
+                parameters.SetDateColumn(string.Empty);
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115384605));
+                parameters.SetCompanyIdColumn(string.Empty);
+                parameters.SetCompanyNumberColumn(string.Empty);
+                parameters.SetJobColumn(string.Empty);
+                parameters.SetCentreColumn(string.Empty);
+                parameters.SetActivityColumn(string.Empty);
+                parameters.SetCompanyNameColumn(string.Empty);
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115386391));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115384370));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
 
             case SearchCriteria.WorkPlan:
-                parameters.pu(module);
-                parameters.pu(true);
-                parameters.pu(ResourceStrings.LoadString(-2115384593));
-                parameters.pv(ResourceStrings.LoadString(-2115373797));
-                parameters.pw(ResourceStrings.LoadString(-2115384731));
-                parameters.px(ResourceStrings.LoadString(-2115373814));
-                parameters.py(ResourceStrings.LoadString(-2115384398));
-                parameters.pz(ResourceStrings.LoadString(-2115384416));
-                parameters.qa(ResourceStrings.LoadString(-2115384368));
-                parameters.qb(ResourceStrings.LoadString(-2115384354));
-                parameters.qc(ResourceStrings.LoadString(-2115373768));
-                parameters.qd(ResourceStrings.LoadString(-2115373785));
-                parameters.qe(string.Empty);
-                parameters.qf(string.Empty);
-                parameters.qg(string.Empty);
+                parameters.SetModule(module);
+                parameters.SetLinked(true);
+                parameters.SetDateColumn(ResourceStrings.LoadString(-2115384593));
+                parameters.SetDocumentColumn(ResourceStrings.LoadString(-2115373797));
+                parameters.SetCompanyIdColumn(ResourceStrings.LoadString(-2115384731));
+                parameters.SetCompanyNumberColumn(ResourceStrings.LoadString(-2115373814));
+                parameters.SetJobColumn(ResourceStrings.LoadString(-2115384398));
+                parameters.SetCentreColumn(ResourceStrings.LoadString(-2115384416));
+                parameters.SetActivityColumn(ResourceStrings.LoadString(-2115384368));
+                parameters.SetCompanyNameColumn(ResourceStrings.LoadString(-2115384354));
+                parameters.SetDescriptionColumn(ResourceStrings.LoadString(-2115373768));
+                parameters.SetKeyColumn(ResourceStrings.LoadString(-2115373785));
+                parameters.SetFilterColumn(string.Empty);
+                parameters.SetFilterValue(string.Empty);
+                parameters.SetIndexName(string.Empty);
                 break;
         }
     }
@@ -1572,50 +1572,50 @@ internal sealed partial class DocumentExporter
 
         CloseLinkTables();
 
-        string tableName = GetHost().aik().qt() + ResourceStrings.LoadString(-2115373740);
+        string tableName = GetHost().Folders().DataFolder() + ResourceStrings.LoadString(-2115373740);
         companyTable = new BFTableClass();
         if (companyTable.Open(tableName) != 0)
         {
-            GetHost().op(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
+            GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
             companyTable = null;
             return result;
         }
 
         if (companyTable.SetIndex(ResourceStrings.LoadString(-2115384370)) != 0)
         {
-            GetHost().op(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
+            GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
             return result;
         }
 
-        if (preferences.Option07)
+        if (preferences.ReadXmlLinks)
         {
-            tableName = GetHost().aik().qt() + ResourceStrings.LoadString(-2115373755);
+            tableName = GetHost().Folders().DataFolder() + ResourceStrings.LoadString(-2115373755);
             linksTable = new BFTableClass();
             if (linksTable.Open(tableName) != 0)
             {
-                GetHost().op(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
+                GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
                 linksTable = null;
                 return result;
             }
 
             if (linksTable.SetIndex(ResourceStrings.LoadString(-2115373707)) != 0)
             {
-                GetHost().op(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
+                GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
                 return result;
             }
 
-            tableName = GetHost().aik().qz() + ResourceStrings.LoadString(-2115373695);
+            tableName = GetHost().Folders().SystemFolder() + ResourceStrings.LoadString(-2115373695);
             protocolTable = new BFTableClass();
             if (protocolTable.Open(tableName) != 0)
             {
-                GetHost().op(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
+                GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115379883), tableName));
                 protocolTable = null;
                 return result;
             }
 
             if (protocolTable.SetIndex(ResourceStrings.LoadString(-2115373683)) != 0)
             {
-                GetHost().op(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
+                GetHost().ShowError(string.Format(ResourceStrings.LoadString(-2115383285), tableName));
                 return result;
             }
         }

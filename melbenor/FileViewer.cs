@@ -52,10 +52,10 @@ internal sealed partial class FileViewer : UserControl {
     /// <summary>
     /// Objekt otevřené aplikace.
     /// </summary>
-    public AppInfo GetDocument() {
+    public AppInfo GetHost() {
         return _appl;
     }
-    public void SetDocument(AppInfo value) {
+    public void SetHost(AppInfo value) {
         _appl = value;
     }
     /// <summary>
@@ -114,7 +114,7 @@ internal sealed partial class FileViewer : UserControl {
     /// Nastaví aplikaci a posledně aktivní kontrol.
     /// </summary>
     public void Load(AppInfo parApp, Control parLastSelectedControl) {
-        SetDocument(parApp);
+        SetHost(parApp);
         SetFocusControl(parLastSelectedControl);
     }
     /// <summary>
@@ -144,14 +144,14 @@ internal sealed partial class FileViewer : UserControl {
         bool showNotAllowed = false;
         switch (_mode) {
             case ContentMode.TEXT:
-                if (GetDocument().Options.GetSaveOnChange()) {
+                if (GetHost().Options.GetPreviewNotes()) {
                     ShowText();
                 } else {
                     showNotAllowed = true;
                 }
                 break;
             case ContentMode.URL:
-                if (GetDocument().Options.GetShowStatusBar()) {
+                if (GetHost().Options.GetPreviewLinks()) {
                     ShowBrowser();
                 } else {
                     showNotAllowed = true;
@@ -162,7 +162,7 @@ internal sealed partial class FileViewer : UserControl {
                     ShowError(String.Format(ResourceStrings.LoadString(-2115376044), GetFilePath()));
                     return;
                 }
-                showNotAllowed = !ShowFile(x.FolderScanner.ui(GetFilePath()).ToLower());
+                showNotAllowed = !ShowFile(FolderScanner.GetExtension(GetFilePath()).ToLower());
                 break;
         }
         if (showNotAllowed) {
@@ -180,49 +180,49 @@ internal sealed partial class FileViewer : UserControl {
         switch (index) {
             case 0:
             case 1:
-                if (!GetDocument().Options.GetEnableLogging()) return false;
+                if (!GetHost().Options.GetPreviewJpeg()) return false;
                 LoadImage();
                 return true;
             case 2:
-                if (!GetDocument().Options.GetVerbose()) return false;
+                if (!GetHost().Options.GetPreviewBmp()) return false;
                 LoadImage();
                 return true;
             case 3:
-                if (!GetDocument().Options.GetCompact()) return false;
+                if (!GetHost().Options.GetPreviewGif()) return false;
                 LoadImage();
                 return true;
             case 4:
-                if (!GetDocument().Options.GetAllowRemote()) return false;
+                if (!GetHost().Options.GetPreviewPng()) return false;
                 LoadImage();
                 return true;
             case 5:
-                if (!GetDocument().Options.GetTrackChanges()) return false;
+                if (!GetHost().Options.GetPreviewTiff()) return false;
                 LoadImage();
                 return true;
             case 6:
-                if (!GetDocument().Options.GetConfirmOnExit()) return false;
+                if (!GetHost().Options.GetPreviewEmf()) return false;
                 LoadImage();
                 return true;
             case 7:
-                if (!GetDocument().Options.GetRestoreWindow()) return false;
+                if (!GetHost().Options.GetPreviewIcons()) return false;
                 LoadImage();
                 return true;
             case 8:
-                if (!GetDocument().Options.GetHighContrast()) return false;
+                if (!GetHost().Options.GetPreviewWmf()) return false;
                 LoadImage();
                 return true;
             case 9:
-                if (!GetDocument().Options.GetShowTooltips()) return false;
+                if (!GetHost().Options.GetPreviewText()) return false;
                 ShowTextFile();
                 return true;
             case 10:
-                if (!GetDocument().Options.GetDebugMode()) return false;
+                if (!GetHost().Options.GetPreviewPdf()) return false;
                 ShowBrowser();
                 return true;
             case 11:
             case 12:
             case 13:
-                if (!GetDocument().Options.GetRetryOnFail()) return false;
+                if (!GetHost().Options.GetPreviewHtml()) return false;
                 ShowBrowser();
                 return true;
             default:
@@ -340,7 +340,7 @@ internal sealed partial class FileViewer : UserControl {
         Browser.Navigate("about:blank");
     }
     private void linkLabelSettings_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
-        GetDocument().Options.acf(EditorContext.Preview);
+        GetHost().Options.Edit(EditorContext.Preview);
         Refresh();
     }
     #endregion MethodsPrivate

@@ -4,79 +4,76 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-namespace x
+/// <summary>
+/// Pomocné funkce pro cesty, zdroje dat a stav sloupců mřížky.
+/// </summary>
+internal static class FolderScanner
 {
     /// <summary>
-    /// Pomocné funkce pro cesty, zdroje dat a stav sloupců mřížky.
+    /// Cesta s oddělovačem na konci.
     /// </summary>
-    internal static class FolderScanner
+    public static string WithTrailingSeparator(string path)
     {
-        /// <summary>
-        /// Cesta s oddělovačem na konci.
-        /// </summary>
-        public static string ug(string path)
+        if (string.IsNullOrEmpty(path) || path.EndsWith(Path.DirectorySeparatorChar.ToString()) || path.EndsWith("/")) return path;
+        return path + Path.DirectorySeparatorChar;
+    }
+
+    /// <summary>
+    /// Přípona souboru.
+    /// </summary>
+    public static string GetExtension(string path) { return Path.GetExtension(path); }
+
+    /// <summary>
+    /// Název souboru.
+    /// </summary>
+    public static string GetFileName(string path) { return Path.GetFileName(path); }
+
+    /// <summary>
+    /// Složka souboru.
+    /// </summary>
+    public static string GetDirectoryName(string path) { return Path.GetDirectoryName(path); }
+
+    /// <summary>
+    /// Nastaví aktuální řádek na první s danou hodnotou sloupce.
+    /// </summary>
+    /// <returns>True, pokud byl řádek nalezen.</returns>
+    public static bool Locate(BindingSource source, string column, object value)
+    {
+        for (int i = 0; i < source.Count; i++)
         {
-            if (string.IsNullOrEmpty(path) || path.EndsWith(Path.DirectorySeparatorChar.ToString()) || path.EndsWith("/")) return path;
-            return path + Path.DirectorySeparatorChar;
-        }
-
-        /// <summary>
-        /// Přípona souboru.
-        /// </summary>
-        public static string ui(string path) { return Path.GetExtension(path); }
-
-        /// <summary>
-        /// Název souboru.
-        /// </summary>
-        public static string uj(string path) { return Path.GetFileName(path); }
-
-        /// <summary>
-        /// Složka souboru.
-        /// </summary>
-        public static string ul(string path) { return Path.GetDirectoryName(path); }
-
-        /// <summary>
-        /// Nastaví aktuální řádek na první s danou hodnotou sloupce.
-        /// </summary>
-        /// <returns>True, pokud byl řádek nalezen.</returns>
-        public static bool ug(BindingSource source, string column, object value)
-        {
-            for (int i = 0; i < source.Count; i++)
+            if (Equals(((DataRowView)source[i])[column], value))
             {
-                if (Equals(((DataRowView)source[i])[column], value))
-                {
-                    source.Position = i;
-                    return true;
-                }
+                source.Position = i;
+                return true;
             }
-            return false;
         }
+        return false;
+    }
 
-        /// <summary>
-        /// Stav sloupců mřížky: název, pořadí, šířka a viditelnost.
-        /// </summary>
-        public static string SaveColumns(DataGridView grid)
+    /// <summary>
+    /// Stav sloupců mřížky: název, pořadí, šířka a viditelnost.
+    /// </summary>
+    public static string SaveColumns(DataGridView grid)
+    {
+        StringBuilder state = new StringBuilder();
+        foreach (DataGridViewColumn column in grid.Columns)
         {
-            StringBuilder state = new StringBuilder();
-            foreach (DataGridViewColumn column in grid.Columns)
-            {
-                state.AppendFormat("{0}:{1}:{2}:{3};", column.Name, column.DisplayIndex, column.Width, column.Visible ? 1 : 0);
-            }
-            return state.ToString();
+            state.AppendFormat("{0}:{1}:{2}:{3};", column.Name, column.DisplayIndex, column.Width, column.Visible ? 1 : 0);
         }
+        return state.ToString();
+    }
 
-        public static void RestoreColumns(DataGridView grid, string state)
+    public static void RestoreColumns(DataGridView grid, string state)
+    {
+        foreach (string item in state.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
         {
-            foreach (string item in state.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                string[] parts = item.Split(':');
-                int displayIndex, width;
-                if (parts.Length != 4 || !grid.Columns.Contains(parts[0]) || !int.TryParse(parts[1], out displayIndex) || !int.TryParse(parts[2], out width)) continue;
-                DataGridViewColumn column = grid.Columns[parts[0]];
-                column.DisplayIndex = Math.Min(displayIndex, grid.Columns.Count - 1);
-                column.Width = width;
-                column.Visible = parts[3] == "1";
-            }
+            string[] parts = item.Split(':');
+            int displayIndex, width;
+            if (parts.Length != 4 || !grid.Columns.Contains(parts[0]) || !int.TryParse(parts[1], out displayIndex) || !int.TryParse(parts[2], out width)) continue;
+            DataGridViewColumn column = grid.Columns[parts[0]];
+            column.DisplayIndex = Math.Min(displayIndex, grid.Columns.Count - 1);
+            column.Width = width;
+            column.Visible = parts[3] == "1";
         }
     }
 }

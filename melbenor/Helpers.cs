@@ -29,9 +29,9 @@ internal static class CriteriaFormatter
 
     public static string GetSummationType(SummationType type) { return SummationNames[(int)type]; }
 
-    public static string rt(SearchCriteria module) { return ModuleNames[(int)module]; }
+    public static string GetModuleName(SearchCriteria module) { return ModuleNames[(int)module]; }
 
-    public static string ru(SearchCriteria module) { return ModuleCodes[(int)module]; }
+    public static string GetModuleCode(SearchCriteria module) { return ModuleCodes[(int)module]; }
 }
 
 /// <summary>
@@ -39,14 +39,14 @@ internal static class CriteriaFormatter
 /// </summary>
 internal static class TableHelper
 {
-    public static string ez(BFTableClass table, string field)
+    public static string GetString(BFTableClass table, string field)
     {
         object value = table.get_FieldValue(field);
         if (value is DateTime) return ((DateTime)value).ToString("yyyyMMdd", CultureInfo.InvariantCulture);
         return Convert.ToString(value, CultureInfo.InvariantCulture) ?? string.Empty;
     }
 
-    public static int agr(BFTableClass table, string field)
+    public static int GetInt(BFTableClass table, string field)
     {
         object value = table.get_FieldValue(field);
         if (value is decimal) return (int)(decimal)value;
@@ -54,7 +54,7 @@ internal static class TableHelper
         return int.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), out result) ? result : 0;
     }
 
-    public static DateTime agu(BFTableClass table, string field)
+    public static DateTime GetDate(BFTableClass table, string field)
     {
         object value = table.get_FieldValue(field);
         return value is DateTime ? (DateTime)value : DateTime.MinValue;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using lcs3view;
 using lcdgv;
 using melbenor;
-using x;
 
 sealed class MainForm : Form
 {
@@ -168,7 +167,7 @@ sealed class MainForm : Form
 	
 	void ProccessRowDelegated()
 	{
-		switch (Context.Info.Options.GetTheme())
+		switch (Context.Info.Options.GetDoubleClickAction())
 		{
 			case ThemeKind.Current: tbNewDocument.PerformClick(); break;
 			case ThemeKind.Selected: tbDeleteDocument.PerformClick(); break;
@@ -760,7 +759,7 @@ sealed class MainForm : Form
 		// 
 		// wDocProps
 		// 
-		this.wDocProps.SetDocument(null);
+		this.wDocProps.SetHost(null);
 		this.wDocProps.Dock = DockStyle.Fill;
 		this.wDocProps.SetFilePath(null);
 		this.wDocProps.SetFocusControl(null);

@@ -42,32 +42,32 @@ internal sealed partial class OptionsForm : Form
 	
 	void setControls()
 	{
-		chkOrderNo.Checked = this.GetModel().Option01;
-		chkApproved.Checked = this.GetModel().Option02;
-		chkUnit.Checked = this.GetModel().Option03;
-		chkQuantity.Checked = this.GetModel().Option04;
-		chkFilterDates.Checked = this.GetModel().Option05;
+		chkOrderNo.Checked = this.GetModel().ExportUnlinked;
+		chkApproved.Checked = this.GetModel().ExportUnlinkedSelected;
+		chkUnit.Checked = this.GetModel().ExportCompany;
+		chkQuantity.Checked = this.GetModel().ExportJob;
+		chkFilterDates.Checked = this.GetModel().FilterDates;
 		dateTimePicker2.Value = this.GetModel().FirstDate;
 		dateTimePicker1.Value = this.GetModel().SecondDate;
-		chkSplitResults.Checked = this.GetModel().Option06;
-		chkGroupByProject.Checked = this.GetModel().Option07;
-		chkGroupByCustomer.Checked = this.GetModel().Option08;
-		chkExpdate.Checked = this.GetModel().Option09;
-		chkExpenseCurrency.Checked = this.GetModel().Option10;
-		chkExpenseDescription.Checked = this.GetModel().Option11;
-		chkExptypecost.Checked = this.GetModel().Option12;
-		chkPrice.Checked = this.GetModel().Option13;
-		chkExpenseBillable.Checked = this.GetModel().Option14;
-		chkCustomerBillable.Checked = this.GetModel().Option15;
-		chkExptype.Checked = this.GetModel().Option16;
-		chkUnitCost.Checked = this.GetModel().Option17;
-		chkCurrency.Checked = this.GetModel().Option18;
-		chkInvoiceNo.Checked = this.GetModel().Option19;
-		chkItemSeq.Checked = this.GetModel().Option20;
-		chkProjectID.Checked = this.GetModel().Option21;
-		chkCustomerID.Checked = this.GetModel().Option22;
-		chkExportVendorID.Checked = this.GetModel().Option23;
-		chkUserID.Checked = this.GetModel().Option24;
+		chkSplitResults.Checked = this.GetModel().SkipTemporaryFiles;
+		chkGroupByProject.Checked = this.GetModel().ReadXmlLinks;
+		chkGroupByCustomer.Checked = this.GetModel().ReadRecordLinks;
+		chkExpdate.Checked = this.GetModel().ExportAutoCad;
+		chkExpenseCurrency.Checked = this.GetModel().ExportArchiPhone;
+		chkExpenseDescription.Checked = this.GetModel().ExportConstrucAd;
+		chkExptypecost.Checked = this.GetModel().ExportBfw;
+		chkPrice.Checked = this.GetModel().ExportMep;
+		chkExpenseBillable.Checked = this.GetModel().ExportMegaStroj;
+		chkCustomerBillable.Checked = this.GetModel().ExportPowerStroj;
+		chkExptype.Checked = this.GetModel().ExportMegaElektro;
+		chkUnitCost.Checked = this.GetModel().ExportPowerElektro;
+		chkCurrency.Checked = this.GetModel().ExportDvk;
+		chkInvoiceNo.Checked = this.GetModel().ExportMicroStavba;
+		chkItemSeq.Checked = this.GetModel().ExportMinutes;
+		chkProjectID.Checked = this.GetModel().ExportAuxiliaryNorms;
+		chkCustomerID.Checked = this.GetModel().ExportInquiries;
+		chkExportVendorID.Checked = this.GetModel().ExportTextEditor;
+		chkUserID.Checked = this.GetModel().ExportWorkPlan;
 	}
 
 	// Checks that every selected field is available in the data source and stores the choices.
@@ -173,32 +173,32 @@ internal sealed partial class OptionsForm : Form
 			return false;
 		}
 		
-		this.GetModel().Option01 = chkOrderNo.Checked;
-		this.GetModel().Option02 = chkApproved.Checked;
-		this.GetModel().Option03 = chkUnit.Checked;
-		this.GetModel().Option04 = chkQuantity.Checked;
-		this.GetModel().Option05 = chkFilterDates.Checked;
+		this.GetModel().ExportUnlinked = chkOrderNo.Checked;
+		this.GetModel().ExportUnlinkedSelected = chkApproved.Checked;
+		this.GetModel().ExportCompany = chkUnit.Checked;
+		this.GetModel().ExportJob = chkQuantity.Checked;
+		this.GetModel().FilterDates = chkFilterDates.Checked;
 		this.GetModel().FirstDate = dateTimePicker2.Value;
 		this.GetModel().SecondDate = dateTimePicker1.Value;
-		this.GetModel().Option06 = chkSplitResults.Checked;
-		this.GetModel().Option07 = chkGroupByProject.Checked;
-		this.GetModel().Option08 = chkGroupByCustomer.Checked;
-		this.GetModel().Option09 = chkExpdate.Checked;
-		this.GetModel().Option10 = chkExpenseCurrency.Checked;
-		this.GetModel().Option11 = chkExpenseDescription.Checked;
-		this.GetModel().Option12 = chkExptypecost.Checked;
-		this.GetModel().Option13 = chkPrice.Checked;
-		this.GetModel().Option14 = chkExpenseBillable.Checked;
-		this.GetModel().Option15 = chkCustomerBillable.Checked;
-		this.GetModel().Option16 = chkExptype.Checked;
-		this.GetModel().Option17 = chkUnitCost.Checked;
-		this.GetModel().Option18 = chkCurrency.Checked;
-		this.GetModel().Option19 = chkInvoiceNo.Checked;
-		this.GetModel().Option20 = chkItemSeq.Checked;
-		this.GetModel().Option21 = chkProjectID.Checked;
-		this.GetModel().Option22 = chkCustomerID.Checked;
-		this.GetModel().Option23 = chkExportVendorID.Checked;
-		this.GetModel().Option24 = chkUserID.Checked;
+		this.GetModel().SkipTemporaryFiles = chkSplitResults.Checked;
+		this.GetModel().ReadXmlLinks = chkGroupByProject.Checked;
+		this.GetModel().ReadRecordLinks = chkGroupByCustomer.Checked;
+		this.GetModel().ExportAutoCad = chkExpdate.Checked;
+		this.GetModel().ExportArchiPhone = chkExpenseCurrency.Checked;
+		this.GetModel().ExportConstrucAd = chkExpenseDescription.Checked;
+		this.GetModel().ExportBfw = chkExptypecost.Checked;
+		this.GetModel().ExportMep = chkPrice.Checked;
+		this.GetModel().ExportMegaStroj = chkExpenseBillable.Checked;
+		this.GetModel().ExportPowerStroj = chkCustomerBillable.Checked;
+		this.GetModel().ExportMegaElektro = chkExptype.Checked;
+		this.GetModel().ExportPowerElektro = chkUnitCost.Checked;
+		this.GetModel().ExportDvk = chkCurrency.Checked;
+		this.GetModel().ExportMicroStavba = chkInvoiceNo.Checked;
+		this.GetModel().ExportMinutes = chkItemSeq.Checked;
+		this.GetModel().ExportAuxiliaryNorms = chkProjectID.Checked;
+		this.GetModel().ExportInquiries = chkCustomerID.Checked;
+		this.GetModel().ExportTextEditor = chkExportVendorID.Checked;
+		this.GetModel().ExportWorkPlan = chkUserID.Checked;
 		return true;
 	}
 

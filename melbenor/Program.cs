@@ -38,7 +38,7 @@ internal sealed class MainWindow : Form
         statusStrip.Items.AddRange(new ToolStripItem[] { statusLabel, progressBar });
         MenuStrip menu = new MenuStrip();
         ToolStripMenuItem program = new ToolStripMenuItem(info.FullName);
-        program.DropDownItems.Add(ResourceStrings.LoadString(-2115402967), null, delegate { info.Options.acf(EditorContext.Connection); });
+        program.DropDownItems.Add(ResourceStrings.LoadString(-2115402967), null, delegate { info.Options.Edit(EditorContext.Connection); });
         program.DropDownItems.Add(ResourceStrings.LoadString(-2115379592), null, delegate { new AboutModel { Info = info }.Confirm(); });
         program.DropDownItems.Add("Exit", null, delegate { Close(); });
         menu.Items.Add(program);

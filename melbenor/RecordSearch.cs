@@ -71,29 +71,29 @@ internal sealed class RecordSearch {
     /// <returns>True, pokud byl záznam nalezen, jinak False.</returns>
     public bool SearchRecord() {
         bool _answ = false;
-        string fullName = GetHost().aik().qt() + ResourceStrings.LoadString(-2115373755);
+        string fullName = GetHost().Folders().DataFolder() + ResourceStrings.LoadString(-2115373755);
         BFTableClass tableVri = new BFTableClass();
         if (tableVri.Open(fullName) != 0) {
-            GetHost().op(String.Format(ResourceStrings.LoadString(-2115379883), fullName));
+            GetHost().ShowError(String.Format(ResourceStrings.LoadString(-2115379883), fullName));
             tableVri = null;
             return _answ;
         }
         if (tableVri.SetIndex(ResourceStrings.LoadString(-2115373707)) != 0) {
-            GetHost().op(String.Format(ResourceStrings.LoadString(-2115383285), fullName));
+            GetHost().ShowError(String.Format(ResourceStrings.LoadString(-2115383285), fullName));
             tableVri.Close();
             tableVri = null;
             return _answ;
         }
         Array parms = Array.CreateInstance(typeof(object), 4);
         parms.SetValue(0, 0);
-        parms.SetValue(CriteriaFormatter.ru(GetCriteria()), 1);
+        parms.SetValue(CriteriaFormatter.GetModuleCode(GetCriteria()), 1);
         parms.SetValue(GetPrefix(), 2);
         parms.SetValue(GetSuffix(), 3);
         if (tableVri.MultiSeek(ref parms) == 7) {
-            SetTableName(TableHelper.ez(tableVri, ResourceStrings.LoadString(-2115384117)));
+            SetTableName(TableHelper.GetString(tableVri, ResourceStrings.LoadString(-2115384117)));
             _answ = true;
         } else {
-            GetHost().op(ResourceStrings.LoadString(-2115390719));
+            GetHost().ShowError(ResourceStrings.LoadString(-2115390719));
         }
         tableVri.Close();
         tableVri = null;

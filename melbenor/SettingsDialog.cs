@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Nastavení stránky dokumentů uložené v ini souboru: akce poklepání, rozvržení a povolené náhledy.
-/// Příznaky náhledů jdou v pořadí políček: EnableLogging (obrázky .jpg, .jpeg) až ShowStatusBar (internetové odkazy).
+/// Příznaky náhledů jdou v pořadí políček; v ini souboru zůstávají pod klíči EnableLogging (obrázky .jpg, .jpeg) až ShowStatusBar (internetové odkazy).
 /// </summary>
 internal sealed class SettingsDialog
 {
@@ -18,9 +18,9 @@ internal sealed class SettingsDialog
 
     private readonly string _settingsFile;
     private readonly Dictionary<string, bool> _flags = new Dictionary<string, bool>();
-    private ThemeKind _theme;
+    private ThemeKind _doubleClickAction;
     private LayoutOptions _layout;
-    private string _title;
+    private string _cacheFolder;
 
     public SettingsDialog(string settingsFile)
     {
@@ -31,7 +31,7 @@ internal sealed class SettingsDialog
     /// <summary>
     /// Zobrazí okno nastavení na zadané stránce; hodnoty uloží jen po OK.
     /// </summary>
-    public bool acf(EditorContext page)
+    public bool Edit(EditorContext page)
     {
         using (SettingsForm form = new SettingsForm())
         {
@@ -47,9 +47,9 @@ internal sealed class SettingsDialog
     {
         using (DataStore ini = new DataStore(_settingsFile, true))
         {
-            _theme = (ThemeKind)ini.ReadString(Section, "DoubleClickAction", (int)ThemeKind.Current);
+            _doubleClickAction = (ThemeKind)ini.ReadString(Section, "DoubleClickAction", (int)ThemeKind.Current);
             _layout = (LayoutOptions)ini.ReadString(Section, "Layout", (int)LayoutOptions.Standard);
-            _title = ini.ReadString(Section, "CacheFolder", string.Empty);
+            _cacheFolder = ini.ReadString(Section, "CacheFolder", string.Empty);
             for (int i = 0; i < FlagNames.Length; i++)
             {
                 // UseCache and the three browser previews (the last three flags) are off by default.
@@ -63,24 +63,24 @@ internal sealed class SettingsDialog
     {
         using (DataStore ini = new DataStore(_settingsFile, true))
         {
-            ini.WriteString(Section, "DoubleClickAction", (int)_theme, false);
+            ini.WriteString(Section, "DoubleClickAction", (int)_doubleClickAction, false);
             ini.WriteString(Section, "Layout", (int)_layout, false);
-            ini.WriteString(Section, "CacheFolder", _title, false);
+            ini.WriteString(Section, "CacheFolder", _cacheFolder, false);
             foreach (string name in FlagNames) ini.WriteString(Section, name, _flags[name], false);
         }
     }
 
-    public ThemeKind GetTheme() { return _theme; }
+    public ThemeKind GetDoubleClickAction() { return _doubleClickAction; }
 
-    public void SetTheme(ThemeKind value) { _theme = value; }
+    public void SetDoubleClickAction(ThemeKind value) { _doubleClickAction = value; }
 
     public LayoutOptions GetLayout() { return _layout; }
 
     public void SetLayout(LayoutOptions value) { _layout = value; }
 
-    public string GetTitle() { return _title; }
+    public string GetCacheFolder() { return _cacheFolder; }
 
-    public void SetTitle(string value) { _title = value; }
+    public void SetCacheFolder(string value) { _cacheFolder = value; }
 
     public bool GetShowHeader() { return _flags["ShowHeader"]; }
 
@@ -90,55 +90,55 @@ internal sealed class SettingsDialog
 
     public void SetUseCache(bool value) { _flags["UseCache"] = value; }
 
-    public bool GetEnableLogging() { return _flags["EnableLogging"]; }
+    public bool GetPreviewJpeg() { return _flags["EnableLogging"]; }
 
-    public void SetEnableLogging(bool value) { _flags["EnableLogging"] = value; }
+    public void SetPreviewJpeg(bool value) { _flags["EnableLogging"] = value; }
 
-    public bool GetVerbose() { return _flags["Verbose"]; }
+    public bool GetPreviewBmp() { return _flags["Verbose"]; }
 
-    public void SetVerbose(bool value) { _flags["Verbose"] = value; }
+    public void SetPreviewBmp(bool value) { _flags["Verbose"] = value; }
 
-    public bool GetCompact() { return _flags["Compact"]; }
+    public bool GetPreviewGif() { return _flags["Compact"]; }
 
-    public void SetCompact(bool value) { _flags["Compact"] = value; }
+    public void SetPreviewGif(bool value) { _flags["Compact"] = value; }
 
-    public bool GetAllowRemote() { return _flags["AllowRemote"]; }
+    public bool GetPreviewPng() { return _flags["AllowRemote"]; }
 
-    public void SetAllowRemote(bool value) { _flags["AllowRemote"] = value; }
+    public void SetPreviewPng(bool value) { _flags["AllowRemote"] = value; }
 
-    public bool GetTrackChanges() { return _flags["TrackChanges"]; }
+    public bool GetPreviewTiff() { return _flags["TrackChanges"]; }
 
-    public void SetTrackChanges(bool value) { _flags["TrackChanges"] = value; }
+    public void SetPreviewTiff(bool value) { _flags["TrackChanges"] = value; }
 
-    public bool GetConfirmOnExit() { return _flags["ConfirmOnExit"]; }
+    public bool GetPreviewEmf() { return _flags["ConfirmOnExit"]; }
 
-    public void SetConfirmOnExit(bool value) { _flags["ConfirmOnExit"] = value; }
+    public void SetPreviewEmf(bool value) { _flags["ConfirmOnExit"] = value; }
 
-    public bool GetRestoreWindow() { return _flags["RestoreWindow"]; }
+    public bool GetPreviewIcons() { return _flags["RestoreWindow"]; }
 
-    public void SetRestoreWindow(bool value) { _flags["RestoreWindow"] = value; }
+    public void SetPreviewIcons(bool value) { _flags["RestoreWindow"] = value; }
 
-    public bool GetHighContrast() { return _flags["HighContrast"]; }
+    public bool GetPreviewWmf() { return _flags["HighContrast"]; }
 
-    public void SetHighContrast(bool value) { _flags["HighContrast"] = value; }
+    public void SetPreviewWmf(bool value) { _flags["HighContrast"] = value; }
 
-    public bool GetShowTooltips() { return _flags["ShowTooltips"]; }
+    public bool GetPreviewText() { return _flags["ShowTooltips"]; }
 
-    public void SetShowTooltips(bool value) { _flags["ShowTooltips"] = value; }
+    public void SetPreviewText(bool value) { _flags["ShowTooltips"] = value; }
 
-    public bool GetSaveOnChange() { return _flags["SaveOnChange"]; }
+    public bool GetPreviewNotes() { return _flags["SaveOnChange"]; }
 
-    public void SetSaveOnChange(bool value) { _flags["SaveOnChange"] = value; }
+    public void SetPreviewNotes(bool value) { _flags["SaveOnChange"] = value; }
 
-    public bool GetDebugMode() { return _flags["DebugMode"]; }
+    public bool GetPreviewPdf() { return _flags["DebugMode"]; }
 
-    public void SetDebugMode(bool value) { _flags["DebugMode"] = value; }
+    public void SetPreviewPdf(bool value) { _flags["DebugMode"] = value; }
 
-    public bool GetRetryOnFail() { return _flags["RetryOnFail"]; }
+    public bool GetPreviewHtml() { return _flags["RetryOnFail"]; }
 
-    public void SetRetryOnFail(bool value) { _flags["RetryOnFail"] = value; }
+    public void SetPreviewHtml(bool value) { _flags["RetryOnFail"] = value; }
 
-    public bool GetShowStatusBar() { return _flags["ShowStatusBar"]; }
+    public bool GetPreviewLinks() { return _flags["ShowStatusBar"]; }
 
-    public void SetShowStatusBar(bool value) { _flags["ShowStatusBar"] = value; }
+    public void SetPreviewLinks(bool value) { _flags["ShowStatusBar"] = value; }
 }

@@ -32,7 +32,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 
     private System.Windows.Forms.RadioButton standardLayoutRadioButton;
 
-    private System.Windows.Forms.TextBox titleTextBox;
+    private System.Windows.Forms.TextBox cacheFolderTextBox;
 
     private System.Windows.Forms.CheckBox useCacheCheckBox;
 
@@ -40,31 +40,31 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 
     private System.Windows.Forms.GroupBox serverGroupBox;
 
-    private System.Windows.Forms.CheckBox saveOnChangeCheckBox;
+    private System.Windows.Forms.CheckBox previewNotesCheckBox;
 
-    private System.Windows.Forms.CheckBox showTooltipsCheckBox;
+    private System.Windows.Forms.CheckBox previewTextCheckBox;
 
-    private System.Windows.Forms.CheckBox highContrastCheckBox;
+    private System.Windows.Forms.CheckBox previewWmfCheckBox;
 
-    private System.Windows.Forms.CheckBox restoreWindowCheckBox;
+    private System.Windows.Forms.CheckBox previewIconsCheckBox;
 
-    private System.Windows.Forms.CheckBox confirmOnExitCheckBox;
+    private System.Windows.Forms.CheckBox previewEmfCheckBox;
 
-    private System.Windows.Forms.CheckBox trackChangesCheckBox;
+    private System.Windows.Forms.CheckBox previewTiffCheckBox;
 
-    private System.Windows.Forms.CheckBox allowRemoteCheckBox;
+    private System.Windows.Forms.CheckBox previewPngCheckBox;
 
-    private System.Windows.Forms.CheckBox compactCheckBox;
+    private System.Windows.Forms.CheckBox previewGifCheckBox;
 
-    private System.Windows.Forms.CheckBox verboseCheckBox;
+    private System.Windows.Forms.CheckBox previewBmpCheckBox;
 
-    private System.Windows.Forms.CheckBox enableLoggingCheckBox;
+    private System.Windows.Forms.CheckBox previewJpegCheckBox;
 
-    private System.Windows.Forms.CheckBox debugModeCheckBox;
+    private System.Windows.Forms.CheckBox previewPdfCheckBox;
 
-    private System.Windows.Forms.CheckBox retryOnFailCheckBox;
+    private System.Windows.Forms.CheckBox previewHtmlCheckBox;
 
-    private System.Windows.Forms.CheckBox showStatusBarCheckBox;
+    private System.Windows.Forms.CheckBox previewLinksCheckBox;
 
     private Bevel.BevelControl separatorBevel;
 
@@ -80,7 +80,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 
     private System.Windows.Forms.Label connectionLabel;
 
-    private System.Windows.Forms.ComboBox themeComboBox;
+    private System.Windows.Forms.ComboBox doubleClickActionComboBox;
 
     private System.Windows.Forms.GroupBox connectionHelpGroupBox;
 
@@ -174,19 +174,19 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 
     private void LoadSettings()
     {
-        switch (this.GetSettings().GetTheme())
+        switch (this.GetSettings().GetDoubleClickAction())
         {
         case ThemeKind.Current:
-            this.themeComboBox.SelectedIndex = 0;
+            this.doubleClickActionComboBox.SelectedIndex = 0;
             break;
         case ThemeKind.Selected:
-            this.themeComboBox.SelectedIndex = 1;
+            this.doubleClickActionComboBox.SelectedIndex = 1;
             break;
         case ThemeKind.Properties:
-            this.themeComboBox.SelectedIndex = 2;
+            this.doubleClickActionComboBox.SelectedIndex = 2;
             break;
         case ThemeKind.Item:
-            this.themeComboBox.SelectedIndex = 3;
+            this.doubleClickActionComboBox.SelectedIndex = 3;
             break;
         }
         if (this.GetSettings().GetLayout() == LayoutOptions.Standard)
@@ -199,39 +199,39 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         }
         this.showHeaderCheckBox.Checked = this.GetSettings().GetShowHeader();
         this.useCacheCheckBox.Checked = this.GetSettings().GetUseCache();
-        this.titleTextBox.Text = this.GetSettings().GetTitle();
-        this.enableLoggingCheckBox.Checked = this.GetSettings().GetEnableLogging();
-        this.verboseCheckBox.Checked = this.GetSettings().GetVerbose();
-        this.compactCheckBox.Checked = this.GetSettings().GetCompact();
-        this.allowRemoteCheckBox.Checked = this.GetSettings().GetAllowRemote();
-        this.trackChangesCheckBox.Checked = this.GetSettings().GetTrackChanges();
-        this.confirmOnExitCheckBox.Checked = this.GetSettings().GetConfirmOnExit();
-        this.restoreWindowCheckBox.Checked = this.GetSettings().GetRestoreWindow();
-        this.highContrastCheckBox.Checked = this.GetSettings().GetHighContrast();
-        this.showTooltipsCheckBox.Checked = this.GetSettings().GetShowTooltips();
-        this.saveOnChangeCheckBox.Checked = this.GetSettings().GetSaveOnChange();
-        this.debugModeCheckBox.Checked = this.GetSettings().GetDebugMode();
-        this.retryOnFailCheckBox.Checked = this.GetSettings().GetRetryOnFail();
-        this.showStatusBarCheckBox.Checked = this.GetSettings().GetShowStatusBar();
+        this.cacheFolderTextBox.Text = this.GetSettings().GetCacheFolder();
+        this.previewJpegCheckBox.Checked = this.GetSettings().GetPreviewJpeg();
+        this.previewBmpCheckBox.Checked = this.GetSettings().GetPreviewBmp();
+        this.previewGifCheckBox.Checked = this.GetSettings().GetPreviewGif();
+        this.previewPngCheckBox.Checked = this.GetSettings().GetPreviewPng();
+        this.previewTiffCheckBox.Checked = this.GetSettings().GetPreviewTiff();
+        this.previewEmfCheckBox.Checked = this.GetSettings().GetPreviewEmf();
+        this.previewIconsCheckBox.Checked = this.GetSettings().GetPreviewIcons();
+        this.previewWmfCheckBox.Checked = this.GetSettings().GetPreviewWmf();
+        this.previewTextCheckBox.Checked = this.GetSettings().GetPreviewText();
+        this.previewNotesCheckBox.Checked = this.GetSettings().GetPreviewNotes();
+        this.previewPdfCheckBox.Checked = this.GetSettings().GetPreviewPdf();
+        this.previewHtmlCheckBox.Checked = this.GetSettings().GetPreviewHtml();
+        this.previewLinksCheckBox.Checked = this.GetSettings().GetPreviewLinks();
         this.ShowPage(this.GetCurrentPage());
     }
 
     private bool SaveSettings()
     {
         bool result = false;
-        switch (this.themeComboBox.SelectedIndex)
+        switch (this.doubleClickActionComboBox.SelectedIndex)
         {
         case 0:
-            this.GetSettings().SetTheme(ThemeKind.Current);
+            this.GetSettings().SetDoubleClickAction(ThemeKind.Current);
             break;
         case 1:
-            this.GetSettings().SetTheme(ThemeKind.Selected);
+            this.GetSettings().SetDoubleClickAction(ThemeKind.Selected);
             break;
         case 2:
-            this.GetSettings().SetTheme(ThemeKind.Properties);
+            this.GetSettings().SetDoubleClickAction(ThemeKind.Properties);
             break;
         case 3:
-            this.GetSettings().SetTheme(ThemeKind.Item);
+            this.GetSettings().SetDoubleClickAction(ThemeKind.Item);
             break;
         }
         if (this.standardLayoutRadioButton.Checked)
@@ -244,20 +244,20 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         }
         this.GetSettings().SetShowHeader(this.showHeaderCheckBox.Checked);
         this.GetSettings().SetUseCache(this.useCacheCheckBox.Checked);
-        this.GetSettings().SetTitle(this.titleTextBox.Text);
-        this.GetSettings().SetEnableLogging(this.enableLoggingCheckBox.Checked);
-        this.GetSettings().SetVerbose(this.verboseCheckBox.Checked);
-        this.GetSettings().SetCompact(this.compactCheckBox.Checked);
-        this.GetSettings().SetAllowRemote(this.allowRemoteCheckBox.Checked);
-        this.GetSettings().SetTrackChanges(this.trackChangesCheckBox.Checked);
-        this.GetSettings().SetConfirmOnExit(this.confirmOnExitCheckBox.Checked);
-        this.GetSettings().SetRestoreWindow(this.restoreWindowCheckBox.Checked);
-        this.GetSettings().SetHighContrast(this.highContrastCheckBox.Checked);
-        this.GetSettings().SetShowTooltips(this.showTooltipsCheckBox.Checked);
-        this.GetSettings().SetSaveOnChange(this.saveOnChangeCheckBox.Checked);
-        this.GetSettings().SetDebugMode(this.debugModeCheckBox.Checked);
-        this.GetSettings().SetRetryOnFail(this.retryOnFailCheckBox.Checked);
-        this.GetSettings().SetShowStatusBar(this.showStatusBarCheckBox.Checked);
+        this.GetSettings().SetCacheFolder(this.cacheFolderTextBox.Text);
+        this.GetSettings().SetPreviewJpeg(this.previewJpegCheckBox.Checked);
+        this.GetSettings().SetPreviewBmp(this.previewBmpCheckBox.Checked);
+        this.GetSettings().SetPreviewGif(this.previewGifCheckBox.Checked);
+        this.GetSettings().SetPreviewPng(this.previewPngCheckBox.Checked);
+        this.GetSettings().SetPreviewTiff(this.previewTiffCheckBox.Checked);
+        this.GetSettings().SetPreviewEmf(this.previewEmfCheckBox.Checked);
+        this.GetSettings().SetPreviewIcons(this.previewIconsCheckBox.Checked);
+        this.GetSettings().SetPreviewWmf(this.previewWmfCheckBox.Checked);
+        this.GetSettings().SetPreviewText(this.previewTextCheckBox.Checked);
+        this.GetSettings().SetPreviewNotes(this.previewNotesCheckBox.Checked);
+        this.GetSettings().SetPreviewPdf(this.previewPdfCheckBox.Checked);
+        this.GetSettings().SetPreviewHtml(this.previewHtmlCheckBox.Checked);
+        this.GetSettings().SetPreviewLinks(this.previewLinksCheckBox.Checked);
         result = true;
         return result;
     }
@@ -266,7 +266,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
     {
         this.showHeaderCheckBox.Enabled = this.standardLayoutRadioButton.Checked;
         this.useCacheCheckBox.Enabled = this.customLayoutRadioButton.Checked;
-        this.titleTextBox.Enabled = (this.useCacheCheckBox.Checked && this.customLayoutRadioButton.Checked);
+        this.cacheFolderTextBox.Enabled = (this.useCacheCheckBox.Checked && this.customLayoutRadioButton.Checked);
         this.browseButton.Enabled = (this.useCacheCheckBox.Checked && this.customLayoutRadioButton.Checked);
     }
 
@@ -304,7 +304,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         openFileDialog.Filter = ResourceStrings.LoadString(-2115403256);
         if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
         {
-            this.titleTextBox.Text = openFileDialog.FileName;
+            this.cacheFolderTextBox.Text = openFileDialog.FileName;
         }
     }
 
@@ -362,7 +362,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.connectionTabPage = new System.Windows.Forms.TabPage();
         this.connectionGroupBox = new System.Windows.Forms.GroupBox();
         this.connectionLabel = new System.Windows.Forms.Label();
-        this.themeComboBox = new System.Windows.Forms.ComboBox();
+        this.doubleClickActionComboBox = new System.Windows.Forms.ComboBox();
         this.connectionHelpGroupBox = new System.Windows.Forms.GroupBox();
         this.connectionHelpLabel = new System.Windows.Forms.Label();
         this.fileTabPage = new System.Windows.Forms.TabPage();
@@ -370,7 +370,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.fileHelpLabel = new System.Windows.Forms.Label();
         this.fileGroupBox = new System.Windows.Forms.GroupBox();
         this.browseButton = new System.Windows.Forms.Button();
-        this.titleTextBox = new System.Windows.Forms.TextBox();
+        this.cacheFolderTextBox = new System.Windows.Forms.TextBox();
         this.useCacheCheckBox = new System.Windows.Forms.CheckBox();
         this.showHeaderCheckBox = new System.Windows.Forms.CheckBox();
         this.customLayoutRadioButton = new System.Windows.Forms.RadioButton();
@@ -380,19 +380,19 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.serverHelpLabel = new System.Windows.Forms.Label();
         this.serverGroupBox = new System.Windows.Forms.GroupBox();
         this.separatorBevel = new Bevel.BevelControl();
-        this.showStatusBarCheckBox = new System.Windows.Forms.CheckBox();
-        this.retryOnFailCheckBox = new System.Windows.Forms.CheckBox();
-        this.debugModeCheckBox = new System.Windows.Forms.CheckBox();
-        this.saveOnChangeCheckBox = new System.Windows.Forms.CheckBox();
-        this.showTooltipsCheckBox = new System.Windows.Forms.CheckBox();
-        this.highContrastCheckBox = new System.Windows.Forms.CheckBox();
-        this.restoreWindowCheckBox = new System.Windows.Forms.CheckBox();
-        this.confirmOnExitCheckBox = new System.Windows.Forms.CheckBox();
-        this.trackChangesCheckBox = new System.Windows.Forms.CheckBox();
-        this.allowRemoteCheckBox = new System.Windows.Forms.CheckBox();
-        this.compactCheckBox = new System.Windows.Forms.CheckBox();
-        this.verboseCheckBox = new System.Windows.Forms.CheckBox();
-        this.enableLoggingCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewLinksCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewHtmlCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewPdfCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewNotesCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewTextCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewWmfCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewIconsCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewEmfCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewTiffCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewPngCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewGifCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewBmpCheckBox = new System.Windows.Forms.CheckBox();
+        this.previewJpegCheckBox = new System.Windows.Forms.CheckBox();
         this.pageToolStrip.SuspendLayout();
         this.bottomPanel.SuspendLayout();
         this.pageTabControl.SuspendLayout();
@@ -487,7 +487,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.connectionTabPage.TabIndex = 0;
         this.connectionTabPage.Text = ResourceStrings.LoadString(-2115400440);
         this.connectionGroupBox.Controls.Add(this.connectionLabel);
-        this.connectionGroupBox.Controls.Add(this.themeComboBox);
+        this.connectionGroupBox.Controls.Add(this.doubleClickActionComboBox);
         this.connectionGroupBox.Location = new System.Drawing.Point(8, 8);
         this.connectionGroupBox.Name = ResourceStrings.LoadString(-2115400392);
         this.connectionGroupBox.Size = new System.Drawing.Size(464, 54);
@@ -500,19 +500,19 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.connectionLabel.Size = new System.Drawing.Size(220, 13);
         this.connectionLabel.TabIndex = 1;
         this.connectionLabel.Text = ResourceStrings.LoadString(-2115400362);
-        this.themeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-        this.themeComboBox.FormattingEnabled = true;
-        this.themeComboBox.Items.AddRange(new object[]
+        this.doubleClickActionComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+        this.doubleClickActionComboBox.FormattingEnabled = true;
+        this.doubleClickActionComboBox.Items.AddRange(new object[]
         {
             ResourceStrings.LoadString(-2115377596),
             ResourceStrings.LoadString(-2115387211),
             ResourceStrings.LoadString(-2115377441),
             ResourceStrings.LoadString(-2115378892)
         });
-        this.themeComboBox.Location = new System.Drawing.Point(238, 16);
-        this.themeComboBox.Name = ResourceStrings.LoadString(-2115400269);
-        this.themeComboBox.Size = new System.Drawing.Size(212, 21);
-        this.themeComboBox.TabIndex = 0;
+        this.doubleClickActionComboBox.Location = new System.Drawing.Point(238, 16);
+        this.doubleClickActionComboBox.Name = ResourceStrings.LoadString(-2115400269);
+        this.doubleClickActionComboBox.Size = new System.Drawing.Size(212, 21);
+        this.doubleClickActionComboBox.TabIndex = 0;
         this.connectionHelpGroupBox.Controls.Add(this.connectionHelpLabel);
         this.connectionHelpGroupBox.Location = new System.Drawing.Point(8, 169);
         this.connectionHelpGroupBox.Name = ResourceStrings.LoadString(-2115400236);
@@ -547,7 +547,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.fileHelpLabel.TabIndex = 16;
         this.fileHelpLabel.Text = ResourceStrings.LoadString(-2115400485);
         this.fileGroupBox.Controls.Add(this.browseButton);
-        this.fileGroupBox.Controls.Add(this.titleTextBox);
+        this.fileGroupBox.Controls.Add(this.cacheFolderTextBox);
         this.fileGroupBox.Controls.Add(this.useCacheCheckBox);
         this.fileGroupBox.Controls.Add(this.showHeaderCheckBox);
         this.fileGroupBox.Controls.Add(this.customLayoutRadioButton);
@@ -565,10 +565,10 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.browseButton.Text = ResourceStrings.LoadString(-2115400079);
         this.browseButton.UseVisualStyleBackColor = true;
         this.browseButton.Click += new System.EventHandler(this.browseButton_Click);
-        this.titleTextBox.Location = new System.Drawing.Point(132, 112);
-        this.titleTextBox.Name = ResourceStrings.LoadString(-2115400069);
-        this.titleTextBox.Size = new System.Drawing.Size(301, 20);
-        this.titleTextBox.TabIndex = 7;
+        this.cacheFolderTextBox.Location = new System.Drawing.Point(132, 112);
+        this.cacheFolderTextBox.Name = ResourceStrings.LoadString(-2115400069);
+        this.cacheFolderTextBox.Size = new System.Drawing.Size(301, 20);
+        this.cacheFolderTextBox.TabIndex = 7;
         this.useCacheCheckBox.AutoSize = true;
         this.useCacheCheckBox.Location = new System.Drawing.Point(35, 112);
         this.useCacheCheckBox.Name = ResourceStrings.LoadString(-2115400045);
@@ -625,19 +625,19 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.serverHelpLabel.TabIndex = 15;
         this.serverHelpLabel.Text = ResourceStrings.LoadString(-2115401307);
         this.serverGroupBox.Controls.Add(this.separatorBevel);
-        this.serverGroupBox.Controls.Add(this.showStatusBarCheckBox);
-        this.serverGroupBox.Controls.Add(this.retryOnFailCheckBox);
-        this.serverGroupBox.Controls.Add(this.debugModeCheckBox);
-        this.serverGroupBox.Controls.Add(this.saveOnChangeCheckBox);
-        this.serverGroupBox.Controls.Add(this.showTooltipsCheckBox);
-        this.serverGroupBox.Controls.Add(this.highContrastCheckBox);
-        this.serverGroupBox.Controls.Add(this.restoreWindowCheckBox);
-        this.serverGroupBox.Controls.Add(this.confirmOnExitCheckBox);
-        this.serverGroupBox.Controls.Add(this.trackChangesCheckBox);
-        this.serverGroupBox.Controls.Add(this.allowRemoteCheckBox);
-        this.serverGroupBox.Controls.Add(this.compactCheckBox);
-        this.serverGroupBox.Controls.Add(this.verboseCheckBox);
-        this.serverGroupBox.Controls.Add(this.enableLoggingCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewLinksCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewHtmlCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewPdfCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewNotesCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewTextCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewWmfCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewIconsCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewEmfCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewTiffCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewPngCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewGifCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewBmpCheckBox);
+        this.serverGroupBox.Controls.Add(this.previewJpegCheckBox);
         this.serverGroupBox.Location = new System.Drawing.Point(8, 8);
         this.serverGroupBox.Name = ResourceStrings.LoadString(-2115371050);
         this.serverGroupBox.Size = new System.Drawing.Size(464, 155);
@@ -653,100 +653,100 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
         this.separatorBevel.Size = new System.Drawing.Size(440, 2);
         this.separatorBevel.TabIndex = 13;
         this.separatorBevel.Text = ResourceStrings.LoadString(-2115379675);
-        this.showStatusBarCheckBox.AutoSize = true;
-        this.showStatusBarCheckBox.ForeColor = System.Drawing.Color.Red;
-        this.showStatusBarCheckBox.Location = new System.Drawing.Point(216, 120);
-        this.showStatusBarCheckBox.Name = ResourceStrings.LoadString(-2115400863);
-        this.showStatusBarCheckBox.Size = new System.Drawing.Size(96, 17);
-        this.showStatusBarCheckBox.TabIndex = 12;
-        this.showStatusBarCheckBox.Text = ResourceStrings.LoadString(-2115400815);
-        this.showStatusBarCheckBox.UseVisualStyleBackColor = true;
-        this.retryOnFailCheckBox.AutoSize = true;
-        this.retryOnFailCheckBox.ForeColor = System.Drawing.Color.Red;
-        this.retryOnFailCheckBox.Location = new System.Drawing.Point(116, 120);
-        this.retryOnFailCheckBox.Name = ResourceStrings.LoadString(-2115400832);
-        this.retryOnFailCheckBox.Size = new System.Drawing.Size(96, 17);
-        this.retryOnFailCheckBox.TabIndex = 11;
-        this.retryOnFailCheckBox.Text = ResourceStrings.LoadString(-2115400781);
-        this.retryOnFailCheckBox.UseVisualStyleBackColor = true;
-        this.debugModeCheckBox.AutoSize = true;
-        this.debugModeCheckBox.ForeColor = System.Drawing.Color.Red;
-        this.debugModeCheckBox.Location = new System.Drawing.Point(16, 120);
-        this.debugModeCheckBox.Name = ResourceStrings.LoadString(-2115400796);
-        this.debugModeCheckBox.Size = new System.Drawing.Size(87, 17);
-        this.debugModeCheckBox.TabIndex = 10;
-        this.debugModeCheckBox.Text = ResourceStrings.LoadString(-2115400748);
-        this.debugModeCheckBox.UseVisualStyleBackColor = true;
-        this.saveOnChangeCheckBox.AutoSize = true;
-        this.saveOnChangeCheckBox.Location = new System.Drawing.Point(316, 24);
-        this.saveOnChangeCheckBox.Name = ResourceStrings.LoadString(-2115400762);
-        this.saveOnChangeCheckBox.Size = new System.Drawing.Size(120, 17);
-        this.saveOnChangeCheckBox.TabIndex = 9;
-        this.saveOnChangeCheckBox.Text = ResourceStrings.LoadString(-2115400705);
-        this.saveOnChangeCheckBox.UseVisualStyleBackColor = true;
-        this.showTooltipsCheckBox.AutoSize = true;
-        this.showTooltipsCheckBox.Location = new System.Drawing.Point(216, 72);
-        this.showTooltipsCheckBox.Name = ResourceStrings.LoadString(-2115401208);
-        this.showTooltipsCheckBox.Size = new System.Drawing.Size(87, 17);
-        this.showTooltipsCheckBox.TabIndex = 8;
-        this.showTooltipsCheckBox.Text = ResourceStrings.LoadString(-2115401160);
-        this.showTooltipsCheckBox.UseVisualStyleBackColor = true;
-        this.highContrastCheckBox.AutoSize = true;
-        this.highContrastCheckBox.Location = new System.Drawing.Point(216, 48);
-        this.highContrastCheckBox.Name = ResourceStrings.LoadString(-2115401174);
-        this.highContrastCheckBox.Size = new System.Drawing.Size(88, 17);
-        this.highContrastCheckBox.TabIndex = 7;
-        this.highContrastCheckBox.Text = ResourceStrings.LoadString(-2115401123);
-        this.highContrastCheckBox.UseVisualStyleBackColor = true;
-        this.restoreWindowCheckBox.AutoSize = true;
-        this.restoreWindowCheckBox.Location = new System.Drawing.Point(216, 24);
-        this.restoreWindowCheckBox.Name = ResourceStrings.LoadString(-2115401138);
-        this.restoreWindowCheckBox.Size = new System.Drawing.Size(84, 17);
-        this.restoreWindowCheckBox.TabIndex = 6;
-        this.restoreWindowCheckBox.Text = ResourceStrings.LoadString(-2115401090);
-        this.restoreWindowCheckBox.UseVisualStyleBackColor = true;
-        this.confirmOnExitCheckBox.AutoSize = true;
-        this.confirmOnExitCheckBox.Location = new System.Drawing.Point(116, 72);
-        this.confirmOnExitCheckBox.Name = ResourceStrings.LoadString(-2115401072);
-        this.confirmOnExitCheckBox.Size = new System.Drawing.Size(88, 17);
-        this.confirmOnExitCheckBox.TabIndex = 5;
-        this.confirmOnExitCheckBox.Text = ResourceStrings.LoadString(-2115401088);
-        this.confirmOnExitCheckBox.UseVisualStyleBackColor = true;
-        this.trackChangesCheckBox.AutoSize = true;
-        this.trackChangesCheckBox.Location = new System.Drawing.Point(116, 48);
-        this.trackChangesCheckBox.Name = ResourceStrings.LoadString(-2115401038);
-        this.trackChangesCheckBox.Size = new System.Drawing.Size(89, 17);
-        this.trackChangesCheckBox.TabIndex = 4;
-        this.trackChangesCheckBox.Text = ResourceStrings.LoadString(-2115401054);
-        this.trackChangesCheckBox.UseVisualStyleBackColor = true;
-        this.allowRemoteCheckBox.AutoSize = true;
-        this.allowRemoteCheckBox.Location = new System.Drawing.Point(116, 24);
-        this.allowRemoteCheckBox.Name = ResourceStrings.LoadString(-2115401004);
-        this.allowRemoteCheckBox.Size = new System.Drawing.Size(92, 17);
-        this.allowRemoteCheckBox.TabIndex = 3;
-        this.allowRemoteCheckBox.Text = ResourceStrings.LoadString(-2115401020);
-        this.allowRemoteCheckBox.UseVisualStyleBackColor = true;
-        this.compactCheckBox.AutoSize = true;
-        this.compactCheckBox.Location = new System.Drawing.Point(16, 72);
-        this.compactCheckBox.Name = ResourceStrings.LoadString(-2115400970);
-        this.compactCheckBox.Size = new System.Drawing.Size(83, 17);
-        this.compactCheckBox.TabIndex = 2;
-        this.compactCheckBox.Text = ResourceStrings.LoadString(-2115400986);
-        this.compactCheckBox.UseVisualStyleBackColor = true;
-        this.verboseCheckBox.AutoSize = true;
-        this.verboseCheckBox.Location = new System.Drawing.Point(16, 48);
-        this.verboseCheckBox.Name = ResourceStrings.LoadString(-2115390184);
-        this.verboseCheckBox.Size = new System.Drawing.Size(89, 17);
-        this.verboseCheckBox.TabIndex = 1;
-        this.verboseCheckBox.Text = ResourceStrings.LoadString(-2115390200);
-        this.verboseCheckBox.UseVisualStyleBackColor = true;
-        this.enableLoggingCheckBox.AutoSize = true;
-        this.enableLoggingCheckBox.Location = new System.Drawing.Point(16, 24);
-        this.enableLoggingCheckBox.Name = ResourceStrings.LoadString(-2115390150);
-        this.enableLoggingCheckBox.Size = new System.Drawing.Size(93, 17);
-        this.enableLoggingCheckBox.TabIndex = 0;
-        this.enableLoggingCheckBox.Text = ResourceStrings.LoadString(-2115390166);
-        this.enableLoggingCheckBox.UseVisualStyleBackColor = true;
+        this.previewLinksCheckBox.AutoSize = true;
+        this.previewLinksCheckBox.ForeColor = System.Drawing.Color.Red;
+        this.previewLinksCheckBox.Location = new System.Drawing.Point(216, 120);
+        this.previewLinksCheckBox.Name = ResourceStrings.LoadString(-2115400863);
+        this.previewLinksCheckBox.Size = new System.Drawing.Size(96, 17);
+        this.previewLinksCheckBox.TabIndex = 12;
+        this.previewLinksCheckBox.Text = ResourceStrings.LoadString(-2115400815);
+        this.previewLinksCheckBox.UseVisualStyleBackColor = true;
+        this.previewHtmlCheckBox.AutoSize = true;
+        this.previewHtmlCheckBox.ForeColor = System.Drawing.Color.Red;
+        this.previewHtmlCheckBox.Location = new System.Drawing.Point(116, 120);
+        this.previewHtmlCheckBox.Name = ResourceStrings.LoadString(-2115400832);
+        this.previewHtmlCheckBox.Size = new System.Drawing.Size(96, 17);
+        this.previewHtmlCheckBox.TabIndex = 11;
+        this.previewHtmlCheckBox.Text = ResourceStrings.LoadString(-2115400781);
+        this.previewHtmlCheckBox.UseVisualStyleBackColor = true;
+        this.previewPdfCheckBox.AutoSize = true;
+        this.previewPdfCheckBox.ForeColor = System.Drawing.Color.Red;
+        this.previewPdfCheckBox.Location = new System.Drawing.Point(16, 120);
+        this.previewPdfCheckBox.Name = ResourceStrings.LoadString(-2115400796);
+        this.previewPdfCheckBox.Size = new System.Drawing.Size(87, 17);
+        this.previewPdfCheckBox.TabIndex = 10;
+        this.previewPdfCheckBox.Text = ResourceStrings.LoadString(-2115400748);
+        this.previewPdfCheckBox.UseVisualStyleBackColor = true;
+        this.previewNotesCheckBox.AutoSize = true;
+        this.previewNotesCheckBox.Location = new System.Drawing.Point(316, 24);
+        this.previewNotesCheckBox.Name = ResourceStrings.LoadString(-2115400762);
+        this.previewNotesCheckBox.Size = new System.Drawing.Size(120, 17);
+        this.previewNotesCheckBox.TabIndex = 9;
+        this.previewNotesCheckBox.Text = ResourceStrings.LoadString(-2115400705);
+        this.previewNotesCheckBox.UseVisualStyleBackColor = true;
+        this.previewTextCheckBox.AutoSize = true;
+        this.previewTextCheckBox.Location = new System.Drawing.Point(216, 72);
+        this.previewTextCheckBox.Name = ResourceStrings.LoadString(-2115401208);
+        this.previewTextCheckBox.Size = new System.Drawing.Size(87, 17);
+        this.previewTextCheckBox.TabIndex = 8;
+        this.previewTextCheckBox.Text = ResourceStrings.LoadString(-2115401160);
+        this.previewTextCheckBox.UseVisualStyleBackColor = true;
+        this.previewWmfCheckBox.AutoSize = true;
+        this.previewWmfCheckBox.Location = new System.Drawing.Point(216, 48);
+        this.previewWmfCheckBox.Name = ResourceStrings.LoadString(-2115401174);
+        this.previewWmfCheckBox.Size = new System.Drawing.Size(88, 17);
+        this.previewWmfCheckBox.TabIndex = 7;
+        this.previewWmfCheckBox.Text = ResourceStrings.LoadString(-2115401123);
+        this.previewWmfCheckBox.UseVisualStyleBackColor = true;
+        this.previewIconsCheckBox.AutoSize = true;
+        this.previewIconsCheckBox.Location = new System.Drawing.Point(216, 24);
+        this.previewIconsCheckBox.Name = ResourceStrings.LoadString(-2115401138);
+        this.previewIconsCheckBox.Size = new System.Drawing.Size(84, 17);
+        this.previewIconsCheckBox.TabIndex = 6;
+        this.previewIconsCheckBox.Text = ResourceStrings.LoadString(-2115401090);
+        this.previewIconsCheckBox.UseVisualStyleBackColor = true;
+        this.previewEmfCheckBox.AutoSize = true;
+        this.previewEmfCheckBox.Location = new System.Drawing.Point(116, 72);
+        this.previewEmfCheckBox.Name = ResourceStrings.LoadString(-2115401072);
+        this.previewEmfCheckBox.Size = new System.Drawing.Size(88, 17);
+        this.previewEmfCheckBox.TabIndex = 5;
+        this.previewEmfCheckBox.Text = ResourceStrings.LoadString(-2115401088);
+        this.previewEmfCheckBox.UseVisualStyleBackColor = true;
+        this.previewTiffCheckBox.AutoSize = true;
+        this.previewTiffCheckBox.Location = new System.Drawing.Point(116, 48);
+        this.previewTiffCheckBox.Name = ResourceStrings.LoadString(-2115401038);
+        this.previewTiffCheckBox.Size = new System.Drawing.Size(89, 17);
+        this.previewTiffCheckBox.TabIndex = 4;
+        this.previewTiffCheckBox.Text = ResourceStrings.LoadString(-2115401054);
+        this.previewTiffCheckBox.UseVisualStyleBackColor = true;
+        this.previewPngCheckBox.AutoSize = true;
+        this.previewPngCheckBox.Location = new System.Drawing.Point(116, 24);
+        this.previewPngCheckBox.Name = ResourceStrings.LoadString(-2115401004);
+        this.previewPngCheckBox.Size = new System.Drawing.Size(92, 17);
+        this.previewPngCheckBox.TabIndex = 3;
+        this.previewPngCheckBox.Text = ResourceStrings.LoadString(-2115401020);
+        this.previewPngCheckBox.UseVisualStyleBackColor = true;
+        this.previewGifCheckBox.AutoSize = true;
+        this.previewGifCheckBox.Location = new System.Drawing.Point(16, 72);
+        this.previewGifCheckBox.Name = ResourceStrings.LoadString(-2115400970);
+        this.previewGifCheckBox.Size = new System.Drawing.Size(83, 17);
+        this.previewGifCheckBox.TabIndex = 2;
+        this.previewGifCheckBox.Text = ResourceStrings.LoadString(-2115400986);
+        this.previewGifCheckBox.UseVisualStyleBackColor = true;
+        this.previewBmpCheckBox.AutoSize = true;
+        this.previewBmpCheckBox.Location = new System.Drawing.Point(16, 48);
+        this.previewBmpCheckBox.Name = ResourceStrings.LoadString(-2115390184);
+        this.previewBmpCheckBox.Size = new System.Drawing.Size(89, 17);
+        this.previewBmpCheckBox.TabIndex = 1;
+        this.previewBmpCheckBox.Text = ResourceStrings.LoadString(-2115390200);
+        this.previewBmpCheckBox.UseVisualStyleBackColor = true;
+        this.previewJpegCheckBox.AutoSize = true;
+        this.previewJpegCheckBox.Location = new System.Drawing.Point(16, 24);
+        this.previewJpegCheckBox.Name = ResourceStrings.LoadString(-2115390150);
+        this.previewJpegCheckBox.Size = new System.Drawing.Size(93, 17);
+        this.previewJpegCheckBox.TabIndex = 0;
+        this.previewJpegCheckBox.Text = ResourceStrings.LoadString(-2115390166);
+        this.previewJpegCheckBox.UseVisualStyleBackColor = true;
         this.AcceptButton = this.okButton;
         base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
         base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

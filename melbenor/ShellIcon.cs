@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Ikona souboru ze systému.
 /// </summary>
-internal static class aa
+internal static class ShellIcon
 {
     private const uint SHGFI_ICON = 0x100;
     private const uint SHGFI_LARGEICON = 0x0;
@@ -15,7 +15,7 @@ internal static class aa
     /// <summary>
     /// Velikost ikony.
     /// </summary>
-    public enum am
+    public enum IconSize
     {
         Large,
         Small
@@ -24,12 +24,12 @@ internal static class aa
     /// <summary>
     /// Vrátí ikonu souboru; kde Shell32 není (Mono na Linuxu), ikonu přidruženou k souboru.
     /// </summary>
-    public static Icon rp(string path, am size, bool linkOverlay)
+    public static Icon GetIcon(string path, IconSize size, bool linkOverlay)
     {
         try
         {
             ShellInterop.ShellFileInfo info = new ShellInterop.ShellFileInfo();
-            uint flags = SHGFI_ICON | (size == am.Small ? SHGFI_SMALLICON : SHGFI_LARGEICON) | (linkOverlay ? SHGFI_LINKOVERLAY : 0);
+            uint flags = SHGFI_ICON | (size == IconSize.Small ? SHGFI_SMALLICON : SHGFI_LARGEICON) | (linkOverlay ? SHGFI_LINKOVERLAY : 0);
             ShellInterop.SHGetFileInfo(path, 0, ref info, (uint)Marshal.SizeOf(info), flags);
             if (info.IconHandle != IntPtr.Zero)
             {

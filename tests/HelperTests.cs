@@ -35,20 +35,20 @@ public class HelperTests
     public void PathAndSourceHelpers()
     {
         string sep = Path.DirectorySeparatorChar.ToString();
-        Assert.Equal("a" + sep, x.FolderScanner.ug("a"));
-        Assert.Equal("a/", x.FolderScanner.ug("a/"));
-        Assert.Equal(".txt", x.FolderScanner.ui("/d/r.txt"));
-        Assert.Equal("r.txt", x.FolderScanner.uj("/d/r.txt"));
-        Assert.Equal("/d", x.FolderScanner.ul("/d/r.txt"));
+        Assert.Equal("a" + sep, FolderScanner.WithTrailingSeparator("a"));
+        Assert.Equal("a/", FolderScanner.WithTrailingSeparator("a/"));
+        Assert.Equal(".txt", FolderScanner.GetExtension("/d/r.txt"));
+        Assert.Equal("r.txt", FolderScanner.GetFileName("/d/r.txt"));
+        Assert.Equal("/d", FolderScanner.GetDirectoryName("/d/r.txt"));
 
         DataTable table = new DataTable();
         table.Columns.Add("Key", typeof(string));
         table.Rows.Add("a");
         table.Rows.Add("b");
         BindingSource source = new BindingSource { DataSource = table };
-        Assert.True(x.FolderScanner.ug(source, "Key", "b"));
+        Assert.True(FolderScanner.Locate(source, "Key", "b"));
         Assert.Equal(1, source.Position);
-        Assert.False(x.FolderScanner.ug(source, "Key", "c"));
+        Assert.False(FolderScanner.Locate(source, "Key", "c"));
         Assert.Equal(1, source.Position);
     }
 
@@ -62,11 +62,11 @@ public class HelperTests
             grid.Columns.Add("B", "B");
             grid.Columns["A"].Width = 77;
             grid.Columns["B"].Visible = false;
-            string state = x.FolderScanner.SaveColumns(grid);
+            string state = FolderScanner.SaveColumns(grid);
             DataGridView other = new DataGridView();
             other.Columns.Add("A", "A");
             other.Columns.Add("B", "B");
-            x.FolderScanner.RestoreColumns(other, state + "Gone:0:10:1;");
+            FolderScanner.RestoreColumns(other, state + "Gone:0:10:1;");
             Assert.Equal(77, other.Columns["A"].Width);
             Assert.False(other.Columns["B"].Visible);
         });
@@ -76,9 +76,9 @@ public class HelperTests
     public void YearFoldersRunFromTheFirstDateToTheCurrentYear()
     {
         AppInfo info = new AppInfo(TestKit.Sample());
-        Assert.Equal(new[] { "2025", "2026" }, info.oo(info.aik().qt(), true, new DateTime(2024, 5, 1)));
-        Assert.Equal(new[] { "2024", "2025", "2026" }, info.oo(info.aik().qt(), false, new DateTime(2024, 5, 1)));
-        Assert.Equal("2026", info.aik().rc());
+        Assert.Equal(new[] { "2025", "2026" }, info.YearFolders(info.Folders().DataFolder(), true, new DateTime(2024, 5, 1)));
+        Assert.Equal(new[] { "2024", "2025", "2026" }, info.YearFolders(info.Folders().DataFolder(), false, new DateTime(2024, 5, 1)));
+        Assert.Equal("2026", info.Folders().YearFolder());
     }
 
     [Fact]

@@ -31,8 +31,8 @@ public class OptionsTests
 
             Preferences stored = new Preferences(info);
             stored.LoadFromStore();
-            Assert.True(stored.Option05);
-            Assert.True(stored.Option09);
+            Assert.True(stored.FilterDates);
+            Assert.True(stored.ExportAutoCad);
             Assert.Equal(from, stored.FirstDate);
         });
     }
@@ -71,7 +71,7 @@ public class OptionsTests
             MainWindow window = new MainWindow(info);
             TestKit.OnForm<OptionsForm>(f => TestKit.Click(f, "BtnCancelClick"));
             EmbeddedPageHost host = new EmbeddedPageHost { Info = info, StatusLabel = new ToolStripStatusLabel() };
-            Panel page = info.ain();
+            Panel page = info.PagePanel();
             Assert.False(host.ShowPage(page));
             Assert.Empty(page.Controls);
         });

@@ -11,17 +11,17 @@ public class PreviewTests
 
     [Theory]
     [InlineData("file", "DOCS/report.txt", "", false, "tabPageText")]
-    [InlineData("file", "DOCS/report.txt", "ShowTooltips", false, "tabPageNotAllowed")]
+    [InlineData("file", "DOCS/report.txt", "PreviewText", false, "tabPageNotAllowed")]
     [InlineData("file", "DOCS/photo.png", "", false, "tabPageImage")]
-    [InlineData("file", "DOCS/photo.png", "AllowRemote", false, "tabPageNotAllowed")]
+    [InlineData("file", "DOCS/photo.png", "PreviewPng", false, "tabPageNotAllowed")]
     [InlineData("file", "DOCS/plan.html", "", false, "tabPageNotAllowed")]
-    [InlineData("file", "DOCS/plan.html", "RetryOnFail", true, "tabPageBrowser")]
+    [InlineData("file", "DOCS/plan.html", "PreviewHtml", true, "tabPageBrowser")]
     [InlineData("file", "DOCS/missing.pdf", "", false, "tabPageError")]
     [InlineData("file", "../melbenor.ini", "", false, "tabPageNotAllowed")]
     [InlineData("text", "A note", "", false, "tabPageText")]
-    [InlineData("text", "A note", "SaveOnChange", false, "tabPageNotAllowed")]
+    [InlineData("text", "A note", "PreviewNotes", false, "tabPageNotAllowed")]
     [InlineData("url", "http://localhost/", "", false, "tabPageNotAllowed")]
-    [InlineData("url", "http://localhost/", "ShowStatusBar", true, "tabPageBrowser")]
+    [InlineData("url", "http://localhost/", "PreviewLinks", true, "tabPageBrowser")]
     public void ThePreviewShowsEachKindOnlyWhileItsFlagIsOn(string mode, string value, string flag, bool on, string tab)
     {
         TestKit.Ui(() =>
@@ -30,7 +30,7 @@ public class PreviewTests
             if (flag.Length > 0) TestKit.Call(info.Options, "Set" + flag, on);
             FileViewer viewer = new FileViewer();
             viewer.Load(info, null);
-            if (mode == "file") viewer.SetFilePath(info.aik().qt() + value);
+            if (mode == "file") viewer.SetFilePath(info.Folders().DataFolder() + value);
             else if (mode == "text") viewer.SetText(value);
             else viewer.SetUrl(value);
             viewer.Refresh();
@@ -56,12 +56,12 @@ public class PreviewTests
             TestKit.OnForm<SettingsForm>(f =>
             {
                 Assert.Equal("serverTabPage", ((TabControl)TestKit.Get(f, "pageTabControl")).SelectedTab.Name);
-                ((CheckBox)TestKit.Get(f, "showStatusBarCheckBox")).Checked = true;
+                ((CheckBox)TestKit.Get(f, "previewLinksCheckBox")).Checked = true;
                 TestKit.Click(f, "okButton_Click");
             });
             TestKit.Call(viewer, "linkLabelSettings_LinkClicked", null, null);
             Assert.Equal("tabPageBrowser", Tab(viewer));
-            Assert.True(new SettingsDialog(ini).GetShowStatusBar());
+            Assert.True(new SettingsDialog(ini).GetPreviewLinks());
         });
     }
 

@@ -15,7 +15,7 @@ public class SettingsTests
                 Assert.Equal("fileTabPage", ((TabControl)TestKit.Get(f, "pageTabControl")).SelectedTab.Name);
                 CheckBox header = (CheckBox)TestKit.Get(f, "showHeaderCheckBox");
                 CheckBox cache = (CheckBox)TestKit.Get(f, "useCacheCheckBox");
-                TextBox folder = (TextBox)TestKit.Get(f, "titleTextBox");
+                TextBox folder = (TextBox)TestKit.Get(f, "cacheFolderTextBox");
                 bool standard = header.Enabled && !cache.Enabled;
                 ((RadioButton)TestKit.Get(f, "customLayoutRadioButton")).Checked = true;
                 TestKit.Click(f, "customLayoutRadioButton_Click");
@@ -24,18 +24,18 @@ public class SettingsTests
                 TestKit.Click(f, "useCacheCheckBox_Click");
                 states = new[] { standard, custom, folder.Enabled, ((Button)TestKit.Get(f, "browseButton")).Enabled };
                 folder.Text = "/tmp/cache";
-                ((ComboBox)TestKit.Get(f, "themeComboBox")).SelectedIndex = 3;
-                ((CheckBox)TestKit.Get(f, "enableLoggingCheckBox")).Checked = false;
+                ((ComboBox)TestKit.Get(f, "doubleClickActionComboBox")).SelectedIndex = 3;
+                ((CheckBox)TestKit.Get(f, "previewJpegCheckBox")).Checked = false;
                 TestKit.Click(f, "okButton_Click");
             });
-            Assert.True(new SettingsDialog(ini).acf(EditorContext.File));
+            Assert.True(new SettingsDialog(ini).Edit(EditorContext.File));
             Assert.Equal(new[] { true, true, true, true }, states);
             SettingsDialog stored = new SettingsDialog(ini);
-            Assert.Equal(ThemeKind.Item, stored.GetTheme());
+            Assert.Equal(ThemeKind.Item, stored.GetDoubleClickAction());
             Assert.Equal(LayoutOptions.Custom, stored.GetLayout());
             Assert.True(stored.GetUseCache());
-            Assert.Equal("/tmp/cache", stored.GetTitle());
-            Assert.False(stored.GetEnableLogging());
+            Assert.Equal("/tmp/cache", stored.GetCacheFolder());
+            Assert.False(stored.GetPreviewJpeg());
         });
     }
 
@@ -49,12 +49,12 @@ public class SettingsTests
             TestKit.OnForm<SettingsForm>(f =>
             {
                 Assert.Equal("connectionTabPage", ((TabControl)TestKit.Get(f, "pageTabControl")).SelectedTab.Name);
-                ((ComboBox)TestKit.Get(f, "themeComboBox")).SelectedIndex = 2;
+                ((ComboBox)TestKit.Get(f, "doubleClickActionComboBox")).SelectedIndex = 2;
                 TestKit.Click(f, "cancelButton_Click");
             });
-            Assert.False(settings.acf(EditorContext.Connection));
-            Assert.Equal(ThemeKind.Current, settings.GetTheme());
-            Assert.Equal(ThemeKind.Current, new SettingsDialog(ini).GetTheme());
+            Assert.False(settings.Edit(EditorContext.Connection));
+            Assert.Equal(ThemeKind.Current, settings.GetDoubleClickAction());
+            Assert.Equal(ThemeKind.Current, new SettingsDialog(ini).GetDoubleClickAction());
         });
     }
 
