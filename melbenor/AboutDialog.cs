@@ -38,7 +38,7 @@ internal sealed class AboutDialog : Form
         LabelDescriptionDirectory.Text = Context.Info.Directory;
     }
 
-    private void OutCoreFormProgressDlg_Load(
+    private void AboutDialog_Load(
         object sender,
         EventArgs e)
     {
@@ -63,16 +63,15 @@ internal sealed class AboutDialog : Form
         LabelDesc();
     }
 
-    private void OutCoreForm_KeyDown(
+    private void AboutDialog_KeyDown(
         object sender,
         KeyEventArgs e)
     {
-        var keyValue = e;
-        if (keyValue.KeyValue == 13)
+        if (e.KeyValue == (int)Keys.Enter)
         {
             OkButton.PerformClick();
         }
-        if (e.KeyValue == 27)
+        if (e.KeyValue == (int)Keys.Escape)
         {
             OkButton.PerformClick();
         }
@@ -226,8 +225,8 @@ internal sealed class AboutDialog : Form
         this.Name = ResourceStrings.LoadString(-2115379640);
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
         this.Text = ResourceStrings.LoadString(-2115379592);
-        this.Load += new System.EventHandler(this.OutCoreFormProgressDlg_Load);
-        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.OutCoreForm_KeyDown);
+        this.Load += new System.EventHandler(this.AboutDialog_Load);
+        this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AboutDialog_KeyDown);
         this.toolStrip1.ResumeLayout(false);
         this.toolStrip1.PerformLayout();
         ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();

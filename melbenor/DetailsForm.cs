@@ -34,8 +34,8 @@ internal sealed class DetailsForm : Form
     {
         textBoxDetails.Text = String.Join(Environment.NewLine, new string[] {
             "Module: " + CriteriaFormatter.GetModuleName(document.GetCriteria()),
-            "Folder: " + document.GetPrefix(),
-            "Key: " + document.GetSuffix(),
-            "XML file: " + document.GetTableName() });
+            "Folder: " + document.GetFolder(),
+            "Key: " + document.GetKey(),
+            "XML file: " + document.GetXmlFileName() });
     }
 }

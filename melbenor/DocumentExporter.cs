@@ -12,7 +12,7 @@ using melbenor;
 /// </summary>
 internal sealed partial class DocumentExporter
 {
-    private const int SeekFound = 7;
+    internal const int SeekFound = 7;
     private const int EndOfTable = 1;
 
     private Preferences preferences;
@@ -34,7 +34,7 @@ internal sealed partial class DocumentExporter
     /// <summary>
     /// Initialize new instance.
     /// </summary>
-    /// <param name="owner">Owner form.</param>
+    /// <param name="owner">Host application.</param>
     public DocumentExporter(AppInfo owner)
     {
         SetHost(owner);
@@ -46,7 +46,7 @@ internal sealed partial class DocumentExporter
 
     //===============================================================================
     /// <summary>
-    /// Get owner form.
+    /// Get host application.
     /// </summary>
     public AppInfo GetHost()
     {
@@ -55,7 +55,7 @@ internal sealed partial class DocumentExporter
 
 
     /// <summary>
-    /// Set owner form.
+    /// Set host application.
     /// </summary>
     public void SetHost(AppInfo owner)
     {

@@ -31,14 +31,14 @@ sealed class MainForm : Form
 	private ToolStripButton tbMasterDetailGrids;
 	private ToolStripButton tbBindingNavigatorGrid;
 	private ToolStripSeparator toolStripSeparator1;
-	private ToolStripButton tbNewDocument;
-	private ToolStripButton tbDeleteDocument;
+	private ToolStripButton tbOpenDocument;
+	private ToolStripButton tbOpenMarked;
 	private ComboBox cbSumationGroup;
 	private ImageList ilstImages;
 	private ToolStripButton tbProperties;
 	private FileViewer wDocProps;
 	private Timer Timer1;
-	private ToolStripButton tbSearch;
+	private ToolStripButton tbItemView;
 
 	EmbeddedPageHost context;
 
@@ -154,25 +154,25 @@ sealed class MainForm : Form
 	{
 		if (e.RowIndex == -1)
 			return;
-		ProccessRowDelegated();
+		ProcessRowDelegated();
 	}
 	
 	void dgwMain_KeyPress(object sender, KeyPressEventArgs e)
 	{
 		if (e.KeyChar == '\r')
 		{
-			ProccessRowDelegated();
+			ProcessRowDelegated();
 		}
 	}
 	
-	void ProccessRowDelegated()
+	void ProcessRowDelegated()
 	{
 		switch (Context.Info.Options.GetDoubleClickAction())
 		{
-			case ThemeKind.Current: tbNewDocument.PerformClick(); break;
-			case ThemeKind.Selected: tbDeleteDocument.PerformClick(); break;
+			case ThemeKind.Current: tbOpenDocument.PerformClick(); break;
+			case ThemeKind.Selected: tbOpenMarked.PerformClick(); break;
 			case ThemeKind.Properties: tbProperties.PerformClick();break;
-			case ThemeKind.Item: tbSearch.PerformClick();break;
+			case ThemeKind.Item: tbItemView.PerformClick();break;
 			default: break;
 		}
 		return;
@@ -323,9 +323,7 @@ sealed class MainForm : Form
 
 	void ShowDocumentsCollections(bool primary)
 	{
-		bool primary_level = primary;
-
-		if (!primary_level)
+		if (!primary)
 		{
 			lcgDetailGrid.SortColumn("Doc_name",SortDirection);
 			((BindingSource)lcgDetailGrid.dgwMain.DataSource).MoveFirst();
@@ -369,13 +367,13 @@ sealed class MainForm : Form
 	{
 		bool type_object = lcgMasterGrid.dgwMain.RowCount > 0;
 		
-		tbNewDocument.Enabled = type_object;
-		tbDeleteDocument.Enabled = type_object;
+		tbOpenDocument.Enabled = type_object;
+		tbOpenMarked.Enabled = type_object;
 		tbProperties.Enabled = type_object;
-		tbSearch.Enabled = type_object;
+		tbItemView.Enabled = type_object;
 	}
 
-	void tbNewDocument_Click(object sender, EventArgs e)
+	void tbOpenDocument_Click(object sender, EventArgs e)
 	{
 		OpenCurrentDocument();
 	}
@@ -396,7 +394,7 @@ sealed class MainForm : Form
 		LeftPanelVisible = tbMasterDetailGrids.Checked;
 	}
 
-	void tbDeleteDocument_Click(object sender, EventArgs e)
+	void tbOpenMarked_Click(object sender, EventArgs e)
 	{
 		OpenSelectedDocuments();
 	}
@@ -532,12 +530,12 @@ sealed class MainForm : Form
 			this.lcgDetailGrid.dgwMain.Columns["Doc_name"].Width = Panel1.Width - 35;
 	}
 
-	void TBtnEquipView_Click(object sender, EventArgs e)
+	void tbItemView_Click(object sender, EventArgs e)
 	{
-		ShowEquipView();
+		ShowItemView();
 	}
 
-	void ShowEquipView()
+	void ShowItemView()
 	{
 		int id = (int)((DataRowView)((BindingSource)lcgMasterGrid.dgwMain.DataSource).Current).Row[ResourceStrings.LoadString(-2115386443)];
 		
@@ -563,7 +561,7 @@ sealed class MainForm : Form
 	{
 		if (e.KeyCode == Keys.F5)
 		{
-			tbDeleteDocument.PerformClick();
+			tbOpenMarked.PerformClick();
 		}
 		return;
 	}
@@ -598,10 +596,10 @@ sealed class MainForm : Form
 		this.tbMasterDetailGrids = new ToolStripButton();
 		this.tbBindingNavigatorGrid = new ToolStripButton();
 		this.toolStripSeparator1 = new ToolStripSeparator();
-		this.tbNewDocument = new ToolStripButton();
-		this.tbDeleteDocument = new ToolStripButton();
+		this.tbOpenDocument = new ToolStripButton();
+		this.tbOpenMarked = new ToolStripButton();
 		this.tbProperties = new ToolStripButton();
-		this.tbSearch = new ToolStripButton();
+		this.tbItemView = new ToolStripButton();
 		this.ilstImages = new ImageList(this.components);
 		this.Timer1 = new Timer(this.components);
 		this.LCTitleBar1 = new GradientHeader();
@@ -786,10 +784,10 @@ sealed class MainForm : Form
 			this.tbMasterDetailGrids,
 			this.tbBindingNavigatorGrid,
 			this.toolStripSeparator1,
-			this.tbNewDocument,
-			this.tbDeleteDocument,
+			this.tbOpenDocument,
+			this.tbOpenMarked,
 			this.tbProperties,
-			this.tbSearch});
+			this.tbItemView});
 		this.ToolStrip3.Location = new Point(0, 0);
 		this.ToolStrip3.Name = ResourceStrings.LoadString(-2115377337);
 		this.ToolStrip3.Size = new Size(426, 25);
@@ -821,23 +819,23 @@ sealed class MainForm : Form
 		this.toolStripSeparator1.Name = ResourceStrings.LoadString(-2115377662);
 		this.toolStripSeparator1.Size = new Size(6, 25);
 		// 
-		// tbNewDocument
+		// tbOpenDocument
 		// 
-		this.tbNewDocument.Image = (Image)resources.GetObject(ResourceStrings.LoadString(-2115377604));
-		this.tbNewDocument.ImageTransparentColor = Color.Magenta;
-		this.tbNewDocument.Name = ResourceStrings.LoadString(-2115377579);
-		this.tbNewDocument.Size = new Size(121, 22);
-		this.tbNewDocument.Text = ResourceStrings.LoadString(-2115377596);
-		this.tbNewDocument.Click += new EventHandler(this.tbNewDocument_Click);
+		this.tbOpenDocument.Image = (Image)resources.GetObject(ResourceStrings.LoadString(-2115377604));
+		this.tbOpenDocument.ImageTransparentColor = Color.Magenta;
+		this.tbOpenDocument.Name = ResourceStrings.LoadString(-2115377579);
+		this.tbOpenDocument.Size = new Size(121, 22);
+		this.tbOpenDocument.Text = ResourceStrings.LoadString(-2115377596);
+		this.tbOpenDocument.Click += new EventHandler(this.tbOpenDocument_Click);
 		// 
-		// tbDeleteDocument
+		// tbOpenMarked
 		// 
-		this.tbDeleteDocument.Image = (Image)resources.GetObject(ResourceStrings.LoadString(-2115377555));
-		this.tbDeleteDocument.ImageTransparentColor = Color.Magenta;
-		this.tbDeleteDocument.Name = ResourceStrings.LoadString(-2115377534);
-		this.tbDeleteDocument.Size = new Size(95, 20);
-		this.tbDeleteDocument.Text = ResourceStrings.LoadString(-2115387211);
-		this.tbDeleteDocument.Click += new EventHandler(this.tbDeleteDocument_Click);
+		this.tbOpenMarked.Image = (Image)resources.GetObject(ResourceStrings.LoadString(-2115377555));
+		this.tbOpenMarked.ImageTransparentColor = Color.Magenta;
+		this.tbOpenMarked.Name = ResourceStrings.LoadString(-2115377534);
+		this.tbOpenMarked.Size = new Size(95, 20);
+		this.tbOpenMarked.Text = ResourceStrings.LoadString(-2115387211);
+		this.tbOpenMarked.Click += new EventHandler(this.tbOpenMarked_Click);
 		// 
 		// tbProperties
 		// 
@@ -848,14 +846,14 @@ sealed class MainForm : Form
 		this.tbProperties.Text = ResourceStrings.LoadString(-2115377441);
 		this.tbProperties.Click += new EventHandler(this.tbProperties_Click);
 		// 
-		// tbSearch
+		// tbItemView
 		// 
-		this.tbSearch.Image = (Image)resources.GetObject(ResourceStrings.LoadString(-2115377432));
-		this.tbSearch.ImageTransparentColor = Color.Magenta;
-		this.tbSearch.Name = ResourceStrings.LoadString(-2115378941);
-		this.tbSearch.Size = new Size(102, 20);
-		this.tbSearch.Text = ResourceStrings.LoadString(-2115378892);
-		this.tbSearch.Click += new EventHandler(this.TBtnEquipView_Click);
+		this.tbItemView.Image = (Image)resources.GetObject(ResourceStrings.LoadString(-2115377432));
+		this.tbItemView.ImageTransparentColor = Color.Magenta;
+		this.tbItemView.Name = ResourceStrings.LoadString(-2115378941);
+		this.tbItemView.Size = new Size(102, 20);
+		this.tbItemView.Text = ResourceStrings.LoadString(-2115378892);
+		this.tbItemView.Click += new EventHandler(this.tbItemView_Click);
 		// 
 		// ilstImages
 		// 

@@ -10,7 +10,7 @@ internal sealed class MessageDialog : Form
     private System.ComponentModel.IContainer components;
     private Panel panel2;
     private Label labelStatus;
-    private LinkLabel linkExcelFile;
+    private LinkLabel linkDataFolder;
 
     public MessageDialog()
     {
@@ -33,15 +33,15 @@ internal sealed class MessageDialog : Form
 
     public bool LinkVisible
     {
-        get { return linkExcelFile.Visible; }
-        set { linkExcelFile.Visible = value; }
+        get { return linkDataFolder.Visible; }
+        set { linkDataFolder.Visible = value; }
     }
 
     #endregion
 
     #region Methods
 
-    private void linkExcelFile_LinkClicked(
+    private void linkDataFolder_LinkClicked(
         object sender,
         LinkLabelLinkClickedEventArgs e)
     {
@@ -62,7 +62,7 @@ internal sealed class MessageDialog : Form
     {
         var resources = new System.ComponentModel.ComponentResourceManager(typeof(MessageDialog));
         this.panel2 = new System.Windows.Forms.Panel();
-        this.linkExcelFile = new System.Windows.Forms.LinkLabel();
+        this.linkDataFolder = new System.Windows.Forms.LinkLabel();
         this.labelStatus = new System.Windows.Forms.Label();
         this.panel2.SuspendLayout();
         this.SuspendLayout();
@@ -70,7 +70,7 @@ internal sealed class MessageDialog : Form
         // panel2
         // 
         this.panel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-        this.panel2.Controls.Add(this.linkExcelFile);
+        this.panel2.Controls.Add(this.linkDataFolder);
         this.panel2.Controls.Add(this.labelStatus);
         this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
         this.panel2.Location = new System.Drawing.Point(0, 0);
@@ -78,17 +78,17 @@ internal sealed class MessageDialog : Form
         this.panel2.Size = new System.Drawing.Size(325, 70);
         this.panel2.TabIndex = 0;
         // 
-        // linkExcelFile
+        // linkDataFolder
         // 
-        this.linkExcelFile.AutoSize = true;
-        this.linkExcelFile.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-        this.linkExcelFile.Location = new System.Drawing.Point(136, 47);
-        this.linkExcelFile.Name = ResourceStrings.LoadString(-2115379558);
-        this.linkExcelFile.Size = new System.Drawing.Size(48, 13);
-        this.linkExcelFile.TabIndex = 1;
-        this.linkExcelFile.TabStop = true;
-        this.linkExcelFile.Text = ResourceStrings.LoadString(-2115379574);
-        this.linkExcelFile.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkExcelFile_LinkClicked);
+        this.linkDataFolder.AutoSize = true;
+        this.linkDataFolder.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+        this.linkDataFolder.Location = new System.Drawing.Point(136, 47);
+        this.linkDataFolder.Name = ResourceStrings.LoadString(-2115379558);
+        this.linkDataFolder.Size = new System.Drawing.Size(48, 13);
+        this.linkDataFolder.TabIndex = 1;
+        this.linkDataFolder.TabStop = true;
+        this.linkDataFolder.Text = ResourceStrings.LoadString(-2115379574);
+        this.linkDataFolder.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkDataFolder_LinkClicked);
         // 
         // labelStatus
         // 

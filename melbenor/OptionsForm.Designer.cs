@@ -454,7 +454,7 @@ internal partial class OptionsForm {
 		this.Name = "ExportOptionsForm";
 		this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 		this.Text = "Export Options";
-		this.Load += new System.EventHandler(this.Form1Load);
+		this.Load += new System.EventHandler(this.ExportOptionsFormLoad);
 		this.Shown += new System.EventHandler(this.ExportOptionsFormShown);
 		this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ExportOptionsFormKeyDown);
 		this.toolStrip1.ResumeLayout(false);

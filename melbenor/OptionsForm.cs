@@ -35,7 +35,7 @@ internal sealed partial class OptionsForm : Form
 		InitializeComponent();
 	}
 	
-	void Form1Load(object sender, EventArgs e)
+	void ExportOptionsFormLoad(object sender, EventArgs e)
 	{
 		setControls();
 	}

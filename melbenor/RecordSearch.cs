@@ -6,8 +6,8 @@ using mon2kdbe;
 /// </summary>
 internal sealed class RecordSearch {
     #region Attributes
-    AppInfo p;
-    string _tableName, _code, _prefix, _suffix;
+    AppInfo _host;
+    string _xmlFileName, _code, _folder, _key;
     SearchCriteria _criteria;
     #endregion Attributes
     #region Properties
@@ -15,16 +15,16 @@ internal sealed class RecordSearch {
     /// Aplikace.
     /// </summary>
     public AppInfo GetHost() {
-        return p;
+        return _host;
     }
     public void SetHost(AppInfo value) {
-        p = value;
+        _host = value;
     }
-    public string GetTableName() {
-        return _tableName;
+    public string GetXmlFileName() {
+        return _xmlFileName;
     }
-    public void SetTableName(string value) {
-        _tableName = value;
+    public void SetXmlFileName(string value) {
+        _xmlFileName = value;
     }
     public string GetCode() {
         return _code;
@@ -32,11 +32,11 @@ internal sealed class RecordSearch {
     public void SetCode(string value) {
         _code = value;
     }
-    public string GetPrefix() {
-        return _prefix;
+    public string GetFolder() {
+        return _folder;
     }
-    private void SetPrefix(string value) {
-        _prefix = value;
+    private void SetFolder(string value) {
+        _folder = value;
     }
     public SearchCriteria GetCriteria() {
         return _criteria;
@@ -44,11 +44,11 @@ internal sealed class RecordSearch {
     private void SetCriteria(SearchCriteria value) {
         _criteria = value;
     }
-    public string GetSuffix() {
-        return _suffix;
+    public string GetKey() {
+        return _key;
     }
-    private void SetSuffix(string value) {
-        _suffix = value;
+    private void SetKey(string value) {
+        _key = value;
     }
     #endregion Properties
     #region MethodsPublic
@@ -72,38 +72,38 @@ internal sealed class RecordSearch {
     public bool SearchRecord() {
         bool _answ = false;
         string fullName = GetHost().Folders().DataFolder() + ResourceStrings.LoadString(-2115373755);
-        BFTableClass tableVri = new BFTableClass();
-        if (tableVri.Open(fullName) != 0) {
+        BFTableClass linksTable = new BFTableClass();
+        if (linksTable.Open(fullName) != 0) {
             GetHost().ShowError(String.Format(ResourceStrings.LoadString(-2115379883), fullName));
-            tableVri = null;
+            linksTable = null;
             return _answ;
         }
-        if (tableVri.SetIndex(ResourceStrings.LoadString(-2115373707)) != 0) {
+        if (linksTable.SetIndex(ResourceStrings.LoadString(-2115373707)) != 0) {
             GetHost().ShowError(String.Format(ResourceStrings.LoadString(-2115383285), fullName));
-            tableVri.Close();
-            tableVri = null;
+            linksTable.Close();
+            linksTable = null;
             return _answ;
         }
         Array parms = Array.CreateInstance(typeof(object), 4);
         parms.SetValue(0, 0);
         parms.SetValue(CriteriaFormatter.GetModuleCode(GetCriteria()), 1);
-        parms.SetValue(GetPrefix(), 2);
-        parms.SetValue(GetSuffix(), 3);
-        if (tableVri.MultiSeek(ref parms) == 7) {
-            SetTableName(TableHelper.GetString(tableVri, ResourceStrings.LoadString(-2115384117)));
+        parms.SetValue(GetFolder(), 2);
+        parms.SetValue(GetKey(), 3);
+        if (linksTable.MultiSeek(ref parms) == DocumentExporter.SeekFound) {
+            SetXmlFileName(TableHelper.GetString(linksTable, ResourceStrings.LoadString(-2115384117)));
             _answ = true;
         } else {
             GetHost().ShowError(ResourceStrings.LoadString(-2115390719));
         }
-        tableVri.Close();
-        tableVri = null;
+        linksTable.Close();
+        linksTable = null;
         return _answ;
     }
     #endregion MethodsPublic
-    public RecordSearch(AppInfo host, SearchCriteria criteria, string prefix, string suffix) {
+    public RecordSearch(AppInfo host, SearchCriteria criteria, string folder, string key) {
         SetHost(host);
         SetCriteria(criteria);
-        SetPrefix(prefix);
-        SetSuffix(suffix);
+        SetFolder(folder);
+        SetKey(key);
     }
 }

@@ -340,8 +340,7 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 
     protected override void Dispose(bool disposing)
     {
-        bool dispose = disposing;
-        if (dispose && this.components != null)
+        if (disposing && this.components != null)
         {
             this.components.Dispose();
         }

@@ -5,17 +5,17 @@ internal sealed class ValueStore {
     #region Attributes
     string _sourceName;
     DataStore _iniRW;
-    AppInfo p;
+    AppInfo _host;
     #endregion Attributes
     #region Properties
     /// <summary>
     /// Objekt aplikace.
     /// </summary>
     public AppInfo GetHost() {
-        return p;
+        return _host;
     }
     public void SetHost(AppInfo value) {
-        p = value;
+        _host = value;
     }
     #endregion Properties
     #region MethodsPublic
@@ -61,9 +61,9 @@ internal sealed class ValueStore {
         _iniRW = null;
     }
     #endregion MethodsPublic
-    public ValueStore(AppInfo par, string sn) {
-        SetHost(par);
-        _sourceName = sn;
+    public ValueStore(AppInfo host, string sectionName) {
+        SetHost(host);
+        _sourceName = sectionName;
         _iniRW = new DataStore(GetHost().SettingsFile, true);
     }
 }

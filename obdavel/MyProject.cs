@@ -31,7 +31,7 @@ internal sealed class MyProject
         [DebuggerHidden, EditorBrowsable(EditorBrowsableState.Never)]
         public override bool Equals(object o)
         {
-            return base.Equals(RuntimeHelpers.GetObjectValue(o));
+            return base.Equals(o);
         }
         [EditorBrowsable(EditorBrowsableState.Never), DebuggerHidden]
         public override int GetHashCode()

@@ -19,7 +19,7 @@ namespace obdavel.OficeAutomation
 		{
 			object ins;
 			bool Outcome = false;
-			object Outlook;
+			object item;
 			try
 			{
 				ins = Interaction.GetObject("Outlook.Application", null);
@@ -39,27 +39,23 @@ namespace obdavel.OficeAutomation
 			}
 			catch (Exception ex)
 			{
-				DialogResult therslt = MessageBox.Show("An Unexpected error occured, exiting process", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show("An Unexpected error occured, exiting process", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				ins = null;
 				return Outcome;
-			}
-			finally
-			{
-
 			}
 
 
 			try
 			{
 				object session = NewLateBinding.LateGet(ins, null, "Session", new object[] { }, null, null, null);
-				Outlook = NewLateBinding.LateGet(session, null, "GetItemFromID", new object[] {
+				item = NewLateBinding.LateGet(session, null, "GetItemFromID", new object[] {
 					EntryID1,
 					EntryID2
 				}, null, null, null);
-				NewLateBinding.LateCall(Outlook, null, "Display", new object[] { }, null, null, null, true);
+				NewLateBinding.LateCall(item, null, "Display", new object[] { }, null, null, null, true);
 
 				ins = null;
-				Outlook = null;
+				item = null;
 				Outcome = true;
 			}
 			catch (Exception ex)
@@ -69,7 +65,7 @@ namespace obdavel.OficeAutomation
 				+ "\r\n\r\n https://support.example/supportab.htm", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				ins = null;
-				Outlook = null;
+				item = null;
                 Outcome = false;
 			}
 			return Outcome;
@@ -82,7 +78,7 @@ namespace obdavel.OficeAutomation
 			object ins;
 
 			bool Outcome = false;
-			object Outlook;
+			object item;
 
 			try
 			{
@@ -103,30 +99,26 @@ namespace obdavel.OficeAutomation
 			}
 			catch (Exception ex)
 			{
-				DialogResult therslt = MessageBox.Show("An Unexpected error occured, exiting process", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show("An Unexpected error occured, exiting process", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				ins = null;
 				return Outcome;
-			}
-			finally
-			{
-
 			}
 
 
 			try
 			{
 				object session = NewLateBinding.LateGet(ins, null, "Session", new object[] { }, null, null, null);
-				Outlook = NewLateBinding.LateGet(session, null, "GetItemFromID", new object[] {
+				item = NewLateBinding.LateGet(session, null, "GetItemFromID", new object[] {
 					EntryID1,
 					EntryID2
 				}, null, null, null);
-				NewLateBinding.LateCall(Outlook, null, "SaveAs", new object[] {
+				NewLateBinding.LateCall(item, null, "SaveAs", new object[] {
 					FileName,
 					FileType
 				}, null, null, null, true);
 				
 				ins = null;
-				Outlook = null;
+				item = null;
 				Outcome = true;
 			}
 			catch (Exception ex)
@@ -136,7 +128,7 @@ namespace obdavel.OficeAutomation
 				+ "\r\n\r\n https://support.example/supportab.htm", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				ins = null;
-				Outlook = null;
+				item = null;
                 Outcome = false;
 			}
 			return Outcome;
@@ -149,7 +141,6 @@ namespace obdavel.OficeAutomation
 			object ins;
 			string[] Recps;
 			bool Outcome = false;
-			string entry;
 
 			try
 			{
@@ -170,13 +161,9 @@ namespace obdavel.OficeAutomation
 			}
 			catch (Exception ex)
 			{
-				DialogResult therslt = MessageBox.Show("An Unexpected error occured, exiting process", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show("An Unexpected error occured, exiting process", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				ins = null;
 				return Outcome;
-			}
-			finally
-			{
-
 			}
 
 			try
@@ -194,9 +181,8 @@ namespace obdavel.OficeAutomation
 				Recps = Recipients.Split(',');
 				foreach (string recipient in Recps)
 				{
-					entry = recipient;
 					object recipientList = NewLateBinding.LateGet(ins, null, "Recipients", new object[] { }, null, null, null);
-					NewLateBinding.LateCall(recipientList, null, "Add", new object[] { entry }, null, null, null, true);
+					NewLateBinding.LateCall(recipientList, null, "Add", new object[] { recipient }, null, null, null, true);
 				}
 				NewLateBinding.LateSet(ins, null, "Subject", new object[] { Subject }, null, null);
 
@@ -206,12 +192,11 @@ namespace obdavel.OficeAutomation
 
 					foreach (string attachment in Atts)
 					{
-						entry = attachment;
 						object attachmentList = NewLateBinding.LateGet(ins, null, "Attachments", new object[] { }, null, null, null);
-						NewLateBinding.LateCall(attachmentList, null, "Add", new object[] { entry }, null, null, null, true);
+						NewLateBinding.LateCall(attachmentList, null, "Add", new object[] { attachment }, null, null, null, true);
 					}
 				}
-				if (ShowEmail == true)
+				if (ShowEmail)
 				{
 					NewLateBinding.LateCall(ins, null, "Display", new object[] { }, null, null, null, true);
 				}
@@ -234,10 +219,6 @@ namespace obdavel.OficeAutomation
 				ins = null;
 				Outcome = false;
 				return Outcome;
-			}
-			finally
-			{
-
 			}
 			return Outcome;
 		}

@@ -22,7 +22,7 @@ public class ActionTests
             MainForm page = TestKit.Page(TestKit.Sample(), out window);
             string target = (string)Current(page)["Target"];
             int before = TestKit.Opened().Count(t => t == target);
-            TestKit.Click(page, "tbNewDocument_Click");
+            TestKit.Click(page, "tbOpenDocument_Click");
             TestKit.Until(() => TestKit.Opened().Count(t => t == target) == before + 1);
             TestKit.Key(((LCGrid)TestKit.Get(page, "lcgMasterGrid")).dgwMain, Keys.Insert);
             TestKit.Call(page, "MainForm_KeyDown", page, new KeyEventArgs(Keys.F5));
@@ -41,7 +41,7 @@ public class ActionTests
             TestKit.FirstLinks(ini, "ATTACHM://missing.pdf");
             MainWindow window;
             MainForm page = TestKit.Page(ini, out window);
-            TestKit.Click(page, "tbNewDocument_Click");
+            TestKit.Click(page, "tbOpenDocument_Click");
             TestKit.Until(() => TestKit.Messages.Count > 0);
             Assert.EndsWith("missing.pdf does not exist.", TestKit.Messages[0]);
             window.Close();
@@ -105,7 +105,7 @@ public class ActionTests
             MainWindow window;
             MainForm page = TestKit.Page(TestKit.Sample(), out window);
             Current(page)["CompanyNo"] = company;
-            TestKit.Click(page, "TBtnEquipView_Click");
+            TestKit.Click(page, "tbItemView_Click");
             string shown = company == 0 ? string.Join("|", TestKit.Messages) : lcs3view.startup.LastShown.Text + lcs3view.startup.LastShown.Controls[0].Text;
             Assert.Contains(expected, shown);
             window.Close();
