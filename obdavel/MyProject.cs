@@ -6,11 +6,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.ComTypes;
-using System.Security.Permissions;
-using System.Windows.Forms;
 
 [StandardModule, HideModuleName, GeneratedCode("MyTemplate", "8.0.0.0")]
 internal sealed class MyProject

@@ -1,8 +1,3 @@
-using System.Runtime.CompilerServices;
-using System.Windows.Forms;
-using Microsoft.VisualBasic;
-using System.Diagnostics;
-
 namespace obdavel.OficeAutomation
 {
 	public enum OutlookSaveType

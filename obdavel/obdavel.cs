@@ -1,9 +1,7 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using System.Diagnostics;
 
 
 namespace obdavel.OficeAutomation
