@@ -948,7 +948,7 @@ internal sealed partial class DocumentExporter
 
         if (!useFileIcon) return result;
 
-        extension = FolderScanner.GetExtension(target).ToLower();
+        extension = Path.GetExtension(target).ToLower();
         shared = sharedIconExtensions.ContainsKey(extension);
         if (!shared && iconIndexes.ContainsKey(extension))
         {
@@ -1070,7 +1070,7 @@ internal sealed partial class DocumentExporter
     private string GetDocumentFolder(string value)
     {
         string result = value;
-        if (value.IndexOf(ResourceStrings.LoadString(-2115380553)) != -1) result = FolderScanner.WithTrailingSeparator(FolderScanner.GetDirectoryName(value));
+        if (value.IndexOf(ResourceStrings.LoadString(-2115380553)) != -1) result = FolderScanner.WithTrailingSeparator(Path.GetDirectoryName(value));
         else result = GetHost().Folders().DataFolder() + ResourceStrings.LoadString(-2115384847);
         return result;
     }
@@ -1089,7 +1089,7 @@ internal sealed partial class DocumentExporter
     {
         string result = value;
 
-        result = FolderScanner.GetFileName(result);
+        result = Path.GetFileName(result);
 
         int start = result.IndexOf(ResourceStrings.LoadString(-2115385338));
         if (start != -1)
@@ -1097,7 +1097,7 @@ internal sealed partial class DocumentExporter
             int end = result.IndexOf(ResourceStrings.LoadString(-2115385338), start + 3);
             if (end != -1)
             {
-                result = result.Substring(start + 3, end - start - 3) + FolderScanner.GetExtension(value);
+                result = result.Substring(start + 3, end - start - 3) + Path.GetExtension(value);
             }
         }
 

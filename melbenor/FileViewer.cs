@@ -162,7 +162,7 @@ internal sealed partial class FileViewer : UserControl {
                     ShowError(String.Format(ResourceStrings.LoadString(-2115376044), GetFilePath()));
                     return;
                 }
-                showNotAllowed = !ShowFile(FolderScanner.GetExtension(GetFilePath()).ToLower());
+                showNotAllowed = !ShowFile(Path.GetExtension(GetFilePath()).ToLower());
                 break;
         }
         if (showNotAllowed) {

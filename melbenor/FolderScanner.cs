@@ -19,21 +19,6 @@ internal static class FolderScanner
     }
 
     /// <summary>
-    /// Přípona souboru.
-    /// </summary>
-    public static string GetExtension(string path) { return Path.GetExtension(path); }
-
-    /// <summary>
-    /// Název souboru.
-    /// </summary>
-    public static string GetFileName(string path) { return Path.GetFileName(path); }
-
-    /// <summary>
-    /// Složka souboru.
-    /// </summary>
-    public static string GetDirectoryName(string path) { return Path.GetDirectoryName(path); }
-
-    /// <summary>
     /// Nastaví aktuální řádek na první s danou hodnotou sloupce.
     /// </summary>
     /// <returns>True, pokud byl řádek nalezen.</returns>

@@ -37,9 +37,6 @@ public class HelperTests
         string sep = Path.DirectorySeparatorChar.ToString();
         Assert.Equal("a" + sep, FolderScanner.WithTrailingSeparator("a"));
         Assert.Equal("a/", FolderScanner.WithTrailingSeparator("a/"));
-        Assert.Equal(".txt", FolderScanner.GetExtension("/d/r.txt"));
-        Assert.Equal("r.txt", FolderScanner.GetFileName("/d/r.txt"));
-        Assert.Equal("/d", FolderScanner.GetDirectoryName("/d/r.txt"));
 
         DataTable table = new DataTable();
         table.Columns.Add("Key", typeof(string));
