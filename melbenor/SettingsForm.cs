@@ -300,11 +300,13 @@ internal sealed class SettingsForm : System.Windows.Forms.Form
 
     private void browseButton_Click(object sender, System.EventArgs e)
     {
-        System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog();
-        openFileDialog.Filter = ResourceStrings.LoadString(-2115403256);
-        if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+        using (System.Windows.Forms.OpenFileDialog openFileDialog = new System.Windows.Forms.OpenFileDialog())
         {
-            this.cacheFolderTextBox.Text = openFileDialog.FileName;
+            openFileDialog.Filter = ResourceStrings.LoadString(-2115403256);
+            if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                this.cacheFolderTextBox.Text = openFileDialog.FileName;
+            }
         }
     }
 

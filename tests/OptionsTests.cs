@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,6 +36,20 @@ public class OptionsTests
             Assert.True(stored.FilterDates);
             Assert.True(stored.ExportAutoCad);
             Assert.Equal(from, stored.FirstDate);
+
+            // The stored dates read the same after the regional format changed.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("cs-CZ");
+            try
+            {
+                stored.LoadFromStore();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal(from, stored.FirstDate);
+            Assert.Equal(new DateTime(2026, 12, 31), stored.SecondDate);
         });
     }
 
