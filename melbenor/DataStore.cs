@@ -36,6 +36,14 @@ internal sealed class DataStore : IDisposable
         return int.TryParse(ReadString(section, key, string.Empty), NumberStyles.Integer, CultureInfo.InvariantCulture, out value) ? value : defaultValue;
     }
 
+    // Dates are stored culture-invariant; a date stored in the local format before is still read.
+    public DateTime ReadString(string section, string key, DateTime defaultValue)
+    {
+        string text = ReadString(section, key, string.Empty);
+        DateTime value;
+        return DateTime.TryParseExact(text, "G", CultureInfo.InvariantCulture, DateTimeStyles.None, out value) || DateTime.TryParse(text, out value) ? value : defaultValue;
+    }
+
     public bool ReadString(string section, string key, bool defaultValue)
     {
         string value = ReadString(section, key, string.Empty);
@@ -73,6 +81,11 @@ internal sealed class DataStore : IDisposable
     }
 
     public void WriteString(string section, string key, int value, bool flush)
+    {
+        WriteString(section, key, value.ToString(CultureInfo.InvariantCulture), flush);
+    }
+
+    public void WriteString(string section, string key, DateTime value, bool flush)
     {
         WriteString(section, key, value.ToString(CultureInfo.InvariantCulture), flush);
     }

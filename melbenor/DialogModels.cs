@@ -1,7 +1,6 @@
 #region
 
 using System;
-using System.Globalization;
 using System.Windows.Forms;
 
 #endregion
@@ -141,8 +140,8 @@ internal sealed class Preferences
         ExportJob = ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372667), false);
         FilterDates = ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372620), false);
 
-        FirstDate = ToDate(ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372630), Convert.ToString(DateTime.Today)));
-        SecondDate = ToDate(ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372606), Convert.ToString(DateTime.Today)));
+        FirstDate = ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372630), DateTime.Today);
+        SecondDate = ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372606), DateTime.Today);
 
         SkipTemporaryFiles = ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372550), false);
         ReadXmlLinks = ses.ReadString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115373036), true);
@@ -182,8 +181,8 @@ internal sealed class Preferences
         ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372667), ExportJob, false);
         ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372620), FilterDates, false);
 
-        ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372630), Convert.ToString(FirstDate, CultureInfo.InvariantCulture), false);
-        ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372606), Convert.ToString(SecondDate, CultureInfo.InvariantCulture), false);
+        ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372630), FirstDate, false);
+        ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372606), SecondDate, false);
 
         ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115372550), SkipTemporaryFiles, false);
         ses.WriteString(ResourceStrings.LoadString(-2115372761), ResourceStrings.LoadString(-2115373036), ReadXmlLinks, false);
@@ -210,17 +209,5 @@ internal sealed class Preferences
 
         flg = true;
         return flg;
-    }
-
-    // The dates are stored culture-invariant; a date stored in the local format before is still read.
-    private static DateTime ToDate(string text)
-    {
-        DateTime date;
-        if (!DateTime.TryParseExact(text, "G", CultureInfo.InvariantCulture, DateTimeStyles.None, out date) && !DateTime.TryParse(text, out date))
-        {
-            date = DateTime.Today;
-        }
-
-        return date;
     }
 }
